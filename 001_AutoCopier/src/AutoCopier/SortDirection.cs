@@ -1,0 +1,11 @@
+namespace AutoCopier
+{
+    /// <summary>
+    /// Asc is zero, so default(SortDirection) is Asc.
+    /// </summary>
+    public enum SortDirection
+    {
+        Asc,
+        Desc
+    }
+}

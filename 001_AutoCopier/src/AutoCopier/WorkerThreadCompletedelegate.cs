@@ -1,0 +1,7 @@
+namespace AutoCopier
+{
+    /// <summary>
+    /// Parameterless completion signal. Handlers get no result through it.
+    /// </summary>
+    public delegate void WorkerThreadCompletedelegate();
+}
