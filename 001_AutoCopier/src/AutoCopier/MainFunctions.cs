@@ -167,6 +167,15 @@ namespace AutoCopier
 				config.Rows.Add("ProcessOnStartup", "NO");
 			}
 
+			if (vCaseSensitive == true)
+			{
+				config.Rows.Add("CaseSensitive", "YES");
+			}
+			else
+			{
+				config.Rows.Add("CaseSensitive", "NO");
+			}
+
 			if (vReplaceExistingFiles == true)
 			{
 				config.Rows.Add("ReplaceExistingFiles", "YES");

@@ -1,11 +1,11 @@
 namespace AutoCopier
 {
     /// <summary>
-    /// Asc is zero, so default(SortDirection) is Asc.
+    /// ASC is zero, so default(SortDirection) is ASC.
     /// </summary>
     public enum SortDirection
     {
-        Asc,
-        Desc
+        ASC,
+        DESC
     }
 }

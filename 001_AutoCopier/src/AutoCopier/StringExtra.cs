@@ -18,7 +18,7 @@ namespace AutoCopier
         /// <summary>
         /// Example: Right("abcdef", 2) starts at 6 - 2 = 4 and returns "ef".
         /// </summary>
-        public static string Right(string param, int length)
+        public static string Right(this string param, int length)
         {
             //start at the right end and work in
             string result = param.Substring(param.Length - length, length);

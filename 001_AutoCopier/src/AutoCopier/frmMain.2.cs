@@ -11,13 +11,8 @@ using System.IO;
 using TvdbLib;
 using TvdbLib.Data;
 
-using ACC = AutoCopier.Constants;
-using AS = AutoCopier.Functions;
 using CS = AutoCopier.frmMain.CopyState;
-using EH = DrumTutor.Common.ErrorHandling;
 using DT = DrumTutor.Common;
-using MiscDT = DrumTutor.Common.MiscFunctions;
-using FileCopy = DrumTutor.Common.FileFunctions.FileOperationsWindowsOnly;
 
 namespace AutoCopier
 {
@@ -43,7 +38,7 @@ namespace AutoCopier
                     LastSourceFolder, LastDestinationFolder, pnlActivity.Visible,
                     ShowTipOnStartup, VLCInstalled, (int)frmSettings.udDelaySeconds.Value, frmSettings.cbStartMinimized.Checked,
                     frmSettings.cbShowTooltips.Checked, frmSettings.tbPercentageWatched.Value, History, RecentlyAdded, LastRuleSelected,
-                    frmSettings.cbShowWhenWorking.Checked, frmSettings.cbCheckForUpdate.Checked, cbContentsView.SelectedText,
+                    frmSettings.cbShowWhenWorking.Checked, frmSettings.cbCheckForUpdate.Checked, cbContentsView.Text,
                     splitContainerOutside.SplitterDistance, splitContainerActivity.SplitterDistance, splitContainerInnermost.SplitterDistance,
                     contentsColumn0Width, Location, this.Width, this.Height, frmSettings.cboFontSize.Text, frmSettings.cbSkin.SelectedItem.ToString());
             }
@@ -392,7 +387,7 @@ namespace AutoCopier
                                 frmSettings.chkReplaceExisting.Checked = false;
                             }
                         }
-                        if (dr["Setting"].ToString() == "WriteLog")
+                        if (dr["Setting"].ToString() == "WriteToLog")
                         {
                             if (dr["Value"].ToString().ToUpper() == "YES")
                             {

@@ -611,7 +611,7 @@ namespace AutoCopier
                     showWorking(false, CopyState.None);
                 }
             }
-            FilesToMove.Clear();
+            FilesToDelete.Clear();
         }
 
         /// <summary>

@@ -780,7 +780,7 @@ namespace AutoCopier
             VLCMetaInfo m = VLCMetaInfo.GetCurrentMetaInfo();
             // With TVDB on, the selected rule's series is loaded if none is selected, so episode
             // names can be shown.
-            if ((this.tvManager.SelectedSeries == null) && frmSettings.cbUseTVDB.Checked)
+            if (frmSettings.cbUseTVDB.Checked && (this.tvManager.SelectedSeries == null))
             {
                 loadTVSeries(GetSelectedRule().TVDBId);
             }

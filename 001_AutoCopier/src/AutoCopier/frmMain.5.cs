@@ -12,7 +12,6 @@ using System.Windows.Forms;
 using TvdbLib;
 using TvdbLib.Data;
 using TvdbLib.Exceptions;
-using AutoCopier.Utilities;
 
 namespace AutoCopier
 {
@@ -23,7 +22,7 @@ namespace AutoCopier
         {
             // The series is loaded from the selected rule's TVDB id only when none is loaded yet
             // and TVDB use is switched on in settings.
-            if ((tvManager.SelectedSeries == null) && frmSettings.cbUseTVDB.Checked)
+            if (frmSettings.cbUseTVDB.Checked && (tvManager.SelectedSeries == null))
             {
                 loadTVSeries(GetSelectedRule().TVDBId);
             }

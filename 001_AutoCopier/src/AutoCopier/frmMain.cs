@@ -67,12 +67,12 @@ namespace AutoCopier
 
         private string currentlyWatchingPath = string.Empty;
         private bool cancelCurrentCopy = false;
-        enum CopyState
+        internal enum CopyState
         {
             None = 0,
-            Copying = 1,
-            Moving = 2,
-            Deleting = 3,
+            Copy = 1,
+            Move = 2,
+            Test = 3,
         }
         private CopyState CurrentCopyState = CopyState.None;
         Stopwatch sw = new Stopwatch();
@@ -91,6 +91,16 @@ namespace AutoCopier
 
         frmLoading loadingForm;
         private Thread imageLoader;
+
+        /// <summary>
+        /// Played time stored for a file marked watched by hand, so it is neither shown as a time
+        /// nor listed as recently viewed.
+        /// </summary>
+        const int nullSeconds = -1;
+        const string DisabledText = " (Rule Disabled - skipped) ";
+
+        delegate void SetImageThreadSafeDelegate(Image _image);
+        delegate void SetLoadingVisibleThreadSafeDelegate(bool _visible);
 
         private System.ComponentModel.IContainer components;
 
@@ -242,7 +252,7 @@ namespace AutoCopier
             lstRuleContents.MouseUp += new MouseEventHandler(lstRuleContents_MouseUp);
             lstRuleContents.Resize += new EventHandler(lstRuleContents_Resize);
 
-            toolStrip1.Renderer = new AutoCopier.OverrideControls.ToolStripOverride();
+            toolStrip1.Renderer = new OverrideControls.ToolStripOverride();
 
             AutoCopierItems = new ArrayList();
             FilesToProcess = new ArrayList();
@@ -291,6 +301,21 @@ namespace AutoCopier
             TvdbLib.Cache.ICacheProvider cacheProvider = new TvdbLib.Cache.XmlCacheProvider(MainFunctions.GetAppFullPath() + TVDBManager.cachePathRelative);
             tvManager.Initialize(TVDBManager.API_KEY, cacheProvider);
 
+        }
+
+        /// <summary>
+        /// Raised by the recursive search for each file found, and when it has finished.
+        /// </summary>
+        void f(int vCount)
+        {
+            if (OnWorkerThreadChange != null)
+                OnWorkerThreadChange(vCount);
+        }
+
+        void g()
+        {
+            if (OnWorkerThreadComplete != null)
+                OnWorkerThreadComplete();
         }
 
         void lstRuleContents_Resize(object sender, EventArgs e)
@@ -793,7 +818,7 @@ namespace AutoCopier
                     LastSourceFolder, LastDestinationFolder, pnlActivity.Visible, ShowTipOnStartup, VLCInstalled,
                     (int)frmSettings.udDelaySeconds.Value, frmSettings.cbStartMinimized.Checked, frmSettings.cbShowTooltips.Checked,
                     frmSettings.tbPercentageWatched.Value, History, RecentlyAdded, LastRuleSelected, frmSettings.cbShowWhenWorking.Checked,
-                    frmSettings.cbCheckForUpdate.Checked, cbContentsView.SelectedText,
+                    frmSettings.cbCheckForUpdate.Checked, cbContentsView.Text,
                      splitContainerOutside.SplitterDistance, splitContainerActivity.SplitterDistance, splitContainerInnermost.SplitterDistance, contentsColumn0Width,
                     Location, Width, Height, frmSettings.cboFontSize.Text, frmSettings.cbSkin.SelectedItem.ToString());
             }
