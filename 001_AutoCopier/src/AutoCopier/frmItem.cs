@@ -76,10 +76,11 @@ namespace AutoCopier {
         }
 
         /// <summary>
-        /// The form is hidden, not closed, so it and its fields stay usable for the caller.
+        /// Closing a form shown with ShowDialog only hides it, so it and its fields stay usable for
+        /// the caller. (Hide alone would leave the main window disabled on Mono.)
         /// </summary>
         private void close() {
-            this.Hide();
+            this.Close();
         }
 
         private void clearErrorColours() {
@@ -156,7 +157,7 @@ namespace AutoCopier {
             parentForm.SaveSettings();
             parentForm.SetContentsView();
 		    parentForm.LastRuleSelected = item.Name;
-            this.Hide();
+            close();
         }
 
         private void setSeasonSubFolderChecked() {
