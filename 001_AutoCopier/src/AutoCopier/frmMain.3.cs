@@ -776,10 +776,11 @@ namespace AutoCopier
         {
             if (lstRules.SelectedItems.Count > 0 && !loading)
             {
+                // Enabled for any selected rule: refilling the list deselects and reselects it.
+                checkFilesToolStripMenuItem.Enabled = true;
+                tsbRuleRemove.Enabled = true;
                 if (LastRuleSelected != GetSelectedItemName())
                 {
-                    checkFilesToolStripMenuItem.Enabled = true;
-                    tsbRuleRemove.Enabled = true;
                     LastRuleSelected = GetSelectedItemName();
                     lstRuleContents.Items.Clear();
                     FillRuleList();

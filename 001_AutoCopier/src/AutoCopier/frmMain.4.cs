@@ -739,6 +739,8 @@ namespace AutoCopier
                     sb.Append(tempString);
                 }
             } while (count > 0);
+            // Closing the response frees its connection for the next request.
+            resp.Close();
             return sb.ToString();
         }
         private void notifyIcon1_MouseDoubleClick(object sender, MouseEventArgs e)

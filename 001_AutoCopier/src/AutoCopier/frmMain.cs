@@ -584,8 +584,9 @@ namespace AutoCopier
 
             Cancel = cancelCurrentCopy;
             btnCancelCopy.Focus();
-            // Percentage is cast straight to int, so it must stay within the progress bar's range
-            // (0 to Maximum), or the assignment throws.
+            // The bar counts rules or files between copies, so it is put on the 0..100 percentage
+            // scale here; a Value above Maximum would throw.
+            progressBar1.Maximum = 100;
             progressBar1.Value = (int)Percentage;
             // The transferred amount uses integer division and truncates to whole MB, for example
             // 157,286,400 bytes gives 150. The total uses float division, so a partial MB is
