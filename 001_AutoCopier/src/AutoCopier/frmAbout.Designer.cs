@@ -1,4 +1,3 @@
-// Stand-in for the About dialog (frmAbout) that the first commit uses but lacks.
 using System.Windows.Forms;
 
 namespace AutoCopier

@@ -1,4 +1,3 @@
-// Stand-in for the start-up splash form (frmLoading) that the first commit uses but lacks.
 using System.Windows.Forms;
 
 namespace AutoCopier

@@ -1,4 +1,3 @@
-// Stand-in for the tips dialog (frmTips) that the first commit uses but lacks.
 using System;
 using System.Windows.Forms;
 
