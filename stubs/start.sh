@@ -4,6 +4,7 @@
 # then runs
 #   stubs/start.sh                     AutoCopier (001_AutoCopier/bin/Debug/net48/AutoCopier.exe)
 #   stubs/start.sh launcher <file>     the VLC launcher on a media file
+#   stubs/start.sh test [args]         the tests (dotnet test AutoCopier.slnx, which builds) on $DISPLAY, else an Xvfb
 # after `dotnet build AutoCopier.slnx`. Generated files go to ~/.cache/autocopier-run.
 set -e
 stubs=$(cd "$(dirname "$0")" && pwd)
@@ -15,6 +16,9 @@ mkdir -p "$run"
 [ "$run/shell-open.so" -nt "$stubs/shell-open.c" ] || gcc -shared -fPIC -O2 -o "$run/shell-open.so" "$stubs/shell-open.c" -ldl
 export LD_PRELOAD="$run/shell-open.so${LD_PRELOAD:+:$LD_PRELOAD}" SHELL_OPEN_HANDLER="$stubs/shell-open"
 export SHELL_OPEN_LOG="${SHELL_OPEN_LOG:-$run/shell-open.log}" PATH="$stubs/bin:$PATH" MONO_IOMAP=all
+# The contents search pumps X events from its worker thread; with Mono's X input method on, that can race
+# the UI thread inside libX11 and end the program.
+export MONO_WINFORMS_XIM_STYLE=disabled
 
 # VLC's installation: its uninstall entry (HKLM, 32-bit view) in Mono's registry, pointing at stubs/vlc.
 vlc="/etc/mono/registry/LocalMachine/software/wow6432node/microsoft/windows/currentversion/uninstall/vlc media player"
@@ -30,6 +34,11 @@ fi
 # The HKCU Run key (empty) and C:\Windows\Microsoft.NET\Framework\v3.5, relative to the working folder.
 mkdir -p "$HOME/.mono/registry/CurrentUser/software/microsoft/windows/currentversion/run"
 mkdir -p "$run/C:\\Windows\\Microsoft.NET\\Framework/v3.5"
+if [ "$1" = test ]; then
+    shift
+    [ -n "$DISPLAY" ] && exec dotnet test "$repo/AutoCopier.slnx" "$@"
+    exec xvfb-run -a dotnet test "$repo/AutoCopier.slnx" "$@"
+fi
 
 # The update server, reached as a proxy.
 port=${AUTOCOPIER_UPDATE_PORT:-47480}

@@ -759,7 +759,7 @@ namespace AutoCopier
 
         private void removeToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
-            DoRemove();
+            startRemoveRule();
         }
 
         private void toolStripMenuItem3_Click(object sender, System.EventArgs e)

@@ -169,7 +169,8 @@ namespace Talranex
 
             while (directory != null)
             {
-                if (new Uri(directory.FullName) == parentUri)
+                // Made relative to parentUri, so that a root such as "/" is a valid Uri too.
+                if (new Uri(parentUri, directory.FullName) == parentUri)
                 {
                     return true;
                 }
