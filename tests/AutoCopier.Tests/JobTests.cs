@@ -132,18 +132,22 @@ namespace AutoCopier.Tests
             }
         });
 
-        [Fact]
-        public void Job06_ProcessNow_CopiesThenDeletesSource() => Ui.Run(() =>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void Job06_ProcessNow_CopiesThenDeletesSourceUnlessCopyOnly(bool vCopyOnly) => Ui.Run(() =>
         {
             using (TempEnv env = new TempEnv())
             {
-                env.Settings(new[] { env.Rule("Show.Name") });
+                AutoCopyItem vRule = env.Rule("Show.Name");
+                vRule.CopyOnly = vCopyOnly;
+                env.Settings(new[] { vRule });
                 string vSource = env.File(env.Src, "Show.Name.S01E01.mkv", "episode one");
                 frmMain main = Ui.Start();
                 main.Press("tsbProcessNow");
                 Ui.Settle(main);
                 Assert.StartsWith("episode one", File.ReadAllText(env.Dst + "Show.Name.S01E01.mkv"));
-                Assert.False(File.Exists(vSource));
+                Assert.Equal(vCopyOnly, File.Exists(vSource));
                 Assert.Equal(env.Dst + "Show.Name.S01E01.mkv", main.RecentlyAdded.Single().FullPath);
                 Assert.Equal("1", main.lblFilesMoved.Text);
             }
@@ -158,6 +162,8 @@ namespace AutoCopier.Tests
                 env.File(env.Src, "Alpha.S01E01.mkv");
                 env.File(env.Src, "Beta.S01E01.mkv");
                 frmMain main = Ui.Start();
+                // Both rules fit, so selecting the last scrolls none out of view.
+                Assert.Equal("Alpha", main.Get<ListView>("lstRules").TopItem.Text);
                 main.Press("processRuleToolStripMenuItem");
                 Ui.Settle(main);
                 Assert.Equal(new[] { "Beta.S01E01.mkv" }, Directory.GetFiles(env.Dst).Select(Path.GetFileName));
@@ -206,27 +212,33 @@ namespace AutoCopier.Tests
             }
         });
 
-        [Fact]
-        public void Job10_WatchTracking_RecordsHistoryAndMovesIntoSeasonFolder() => Ui.Run(() =>
+        [Theory]
+        [InlineData("Show.Name.S01E02.mkv", false)]
+        [InlineData("Show Name S01E02.mkv", true)]
+        public void Job10_WatchTracking_RecordsHistoryAndMovesIntoSeasonFolder(string vName, bool vCopyOnly) => Ui.Run(() =>
         {
             using (TempEnv env = new TempEnv())
             {
                 AutoCopyItem vRule = env.Rule("Show.Name");
                 vRule.DetectTVInfo = vRule.SeasonSubFolder = vRule.MoveToDestinationOnWatched = true;
+                vRule.CopyOnly = vCopyOnly;
                 env.Settings(new[] { vRule });
                 Directory.CreateDirectory(env.Dst + "Season 01");
-                string vFile = env.File(env.Src, "Show.Name.S01E02.mkv");
+                string vFile = env.File(env.Src, vName);
                 frmMain main = Ui.Start();
                 // A test run first leaves the progress bar counting rules; the move's copy must still show its percentage.
                 main.Press("tsbTestProcess");
+                // A tick that meets the launcher in the middle of writing the file passes it over.
+                File.WriteAllText(VLCMetaInfo.GetMetaInfoPath(), "<?xml version=\"1.0\" standalone=\"yes\"?>\n<NewDataSet>");
+                main.Call("tmrMove_Tick", null, EventArgs.Empty);
                 VLCMetaInfo vInfo = new VLCMetaInfo { Filename = vFile, Started = DateTime.Now, TotalPlayLengthSeconds = 2 };
                 LaunchVLC.WriteInfo(vInfo);
                 Ui.WaitFor(() => main.History.Any(h => h.WatchResult == RW.Started && h.FullPath == vFile));
                 vInfo.Finished = vInfo.Started.AddSeconds(2);
                 LaunchVLC.WriteInfo(vInfo);
-                Ui.WaitFor(() => File.Exists(env.Dst + "Season 01/Show.Name.S01E02.mkv"));
+                Ui.WaitFor(() => File.Exists(env.Dst + "Season 01/" + vName));
                 Ui.Settle(main);
-                Assert.False(File.Exists(vFile));
+                Assert.Equal(vCopyOnly, File.Exists(vFile));
                 Assert.Contains(main.History, h => h.WatchResult == RW.Finished && h.FullPath == vFile && h.AutoCopyItemName == "Show.Name");
                 Assert.True(VLCMetaInfo.GetCurrentMetaInfo().Moved);
             }
@@ -320,7 +332,7 @@ namespace AutoCopier.Tests
                 frmSettings s = main.frmSettings;
                 Assert.True(s.Visible);
                 s.udHowOften.Value = 10;
-                Assert.Equal(600000, main.tmrProcess.Interval);
+                Assert.Equal((600000, true), (main.tmrProcess.Interval, main.tmrProcess.Enabled));
                 Ui.WaitFor(() => s.lblTimeToNextCheck.Text == "00:09:59");
                 s.chkCaseSensitive.Checked = s.chkUseLogFile.Checked = s.chkReplaceExisting.Checked = s.cbShowWhenWorking.Checked = true;
                 s.cbShowTooltips.Checked = false;
@@ -441,14 +453,24 @@ namespace AutoCopier.Tests
         {
             using (TempEnv env = new TempEnv())
             {
-                env.Settings(new[] { env.Rule("Show.Name") });
+                var vHistory = new List<HistoryItem> { new HistoryItem("Show.Name", env.Src + "Show.Name.S01E01.mkv", DateTime.Now, 65, HistoryItem.HistoryAction.WatchedMedia, RW.Finished) };
+                env.Settings(new[] { env.Rule("Show.Name") }, vHistory, vMinimized: true);
+                // Start Minimized comes up in the tray.
                 frmMain main = Ui.Start();
                 NotifyIcon vIcon = main.Get<NotifyIcon>("notifyIcon1");
+                Point vPlace = main.Location;
+                Assert.Equal((true, false), (vIcon.Visible, main.Visible));
+                main.Call("notifyIcon1_MouseClick", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                Assert.Equal((false, true, FormWindowState.Normal), (vIcon.Visible, main.Visible, main.WindowState));
                 // Minimising reaches frmMain_Resize only through a window manager, which Xvfb lacks: its branch is called.
                 main.Call("setFormMinimized");
                 Assert.Equal((true, false), (vIcon.Visible, main.Visible));
                 main.Call("notifyIcon1_MouseClick", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
                 Assert.Equal((false, true, FormWindowState.Normal), (vIcon.Visible, main.Visible, main.WindowState));
+                // The window's handle was re-made on the way; Load, which reads the history, ran once, and the
+                // window stays where it was.
+                Assert.Single(main.History);
+                Assert.Equal(vPlace, main.Location);
                 File.Delete(MainFunctions.GetSettingsFullPath());
                 List<string> vBox = Ui.Box("Are you sure you want to close AutoCopier?", DialogResult.Yes);
                 main.Close();

@@ -184,6 +184,25 @@ namespace AutoCopier.Tests
         });
 
         [Fact]
+        public void ProcessNow_CopyCancelled_KeepsTheSourceAndLaterSearchesRun() => Ui.Run(() =>
+        {
+            using (TempEnv env = new TempEnv())
+            {
+                env.Settings(new[] { env.Rule("Show.Name") });
+                string vSource = env.File(env.Src, "Show.Name.S01E01.mkv");
+                frmMain main = Ui.Start();
+                List<string> vBox = Ui.Box("Do you want to skip copying this file?");
+                main.Get<CustomFileCopier>("copier").OnProgressChanged += (double p, ref bool c, long b, long t, float r) => main.Call("btnCancelCopy_Click", null, EventArgs.Empty);
+                main.Press("tsbProcessNow");
+                Ui.Settle(main);
+                Assert.Single(vBox);
+                Assert.Contains("CANCELLED", main.Activity());
+                Assert.False(File.Exists(env.Dst + "Show.Name.S01E01.mkv"));
+                Assert.Equal(new[] { vSource }, main.Rows());
+            }
+        });
+
+        [Fact]
         public void StartUp_ProcessesOnceAfterTheSavedDelay() => Ui.Run(() =>
         {
             using (TempEnv env = new TempEnv())

@@ -61,10 +61,11 @@ namespace AutoCopier.Tests
 
         /// <summary>Settings.xml written by the program's own MainFunctions.SaveSettings.</summary>
         public void Settings(IEnumerable<AutoCopyItem> vRules, List<HistoryItem> vHistory = null, List<FoundFile> vRecent = null,
-            bool vTips = false, int vTimer = 0, bool vStartup = false, int vPercent = 80, bool vReplace = false, string vView = "Rule Contents", string vLastRule = "")
+            bool vTips = false, int vTimer = 0, bool vStartup = false, int vPercent = 80, bool vReplace = false, string vView = "Rule Contents", string vLastRule = "",
+            bool vMinimized = false)
         {
             MainFunctions.SaveSettings(string.Empty, new ArrayList(vRules.ToList()), vTimer, vStartup, false, vReplace, false, "", "", false,
-                vTips, false, 0, false, true, vPercent, vHistory ?? new List<HistoryItem>(), vRecent ?? new List<FoundFile>(), vLastRule,
+                vTips, false, 0, vMinimized, true, vPercent, vHistory ?? new List<HistoryItem>(), vRecent ?? new List<FoundFile>(), vLastRule,
                 false, false, vView, 250, 180, 434, 200, new Point(20, 20), 1000, 650, "8", "Dark");
         }
 

@@ -80,6 +80,10 @@ namespace AutoCopier {
         /// the caller. (Hide alone would leave the main window disabled on Mono.)
         /// </summary>
         private void close() {
+            // Mono on a 64-bit machine reads only the first of the main window's states, and the
+            // window manager gives the main window this dialog's stay-on-top state: taken off
+            // first, so that minimising the main window still reaches the tray.
+            this.TopMost = false;
             this.Close();
         }
 
@@ -153,10 +157,10 @@ namespace AutoCopier {
                 parentForm.AutoCopierItems.Add(item);
             }
 
+            parentForm.LastRuleSelected = item.Name;
             parentForm.FillRuleList();
             parentForm.SaveSettings();
             parentForm.SetContentsView();
-		    parentForm.LastRuleSelected = item.Name;
             close();
         }
 
@@ -328,6 +332,7 @@ namespace AutoCopier {
                         lstKeyWords.Items.Add(kw);
                     }
                 }
+                CurrentItem.Keywords = MainFunctions.ConvertListToString(lstKeyWords);
             }
         }
 
@@ -370,10 +375,10 @@ namespace AutoCopier {
                     txtSource.Text = FolderBrowserDialog1.SelectedPath.ToString();
                 }
 
-                // The stored source path always ends in a backslash, e.g. "D:\Downloads" becomes
-                // "D:\Downloads\".
-                if (txtSource.Text.Substring(txtSource.Text.Length - 1, 1) != @"\") {
-                    txtSource.Text = txtSource.Text + @"\";
+                // The stored source path always ends in the folder separator, e.g. "D:\Downloads"
+                // becomes "D:\Downloads\" ("/" where the system's paths use it).
+                if (txtSource.Text.Substring(txtSource.Text.Length - 1, 1) != System.IO.Path.DirectorySeparatorChar.ToString()) {
+                    txtSource.Text = txtSource.Text + System.IO.Path.DirectorySeparatorChar;
                 }
             }
         }
@@ -408,8 +413,8 @@ namespace AutoCopier {
                 } catch (Exception) {
                     txtDestination.Text = FolderBrowserDialog1.SelectedPath.ToString();
                 }
-                if (txtDestination.Text.Right(1) != @"\") {
-                    txtDestination.Text = txtDestination.Text + @"\";
+                if (txtDestination.Text.Right(1) != System.IO.Path.DirectorySeparatorChar.ToString()) {
+                    txtDestination.Text = txtDestination.Text + System.IO.Path.DirectorySeparatorChar;
                 }
             }
         }

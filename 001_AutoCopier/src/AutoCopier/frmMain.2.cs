@@ -73,6 +73,10 @@ namespace AutoCopier
 
         private void frmMain_Load(object sender, EventArgs e)
         {
+            // Mono raises Load again whenever the handle is re-made (ShowInTaskbar in setFormMinimized
+            // and setFormNormal); Windows raises it once.
+            Load -= frmMain_Load;
+
             // While loading is true, handlers that react to control changes can tell that values
             // are being restored from settings rather than set by the user.
             loading = true;
@@ -113,8 +117,16 @@ namespace AutoCopier
                     checkForUpdate(false);
                 }
 
+                // LoadSettings has placed the window. Windows applies the start position once,
+                // before Load; Mono after it, and again for every re-made handle (tray), centring
+                // the window each time.
+                StartPosition = FormStartPosition.Manual;
                 if (frmSettings.cbStartMinimized.Checked)
                 {
+                    // Taken off the taskbar before the window is first shown: Mono fails to re-make
+                    // the handle in the middle of that showing (setFormMinimized), and the window
+                    // stayed on screen or the start ended.
+                    ShowInTaskbar = false;
                     WindowState = FormWindowState.Minimized;
                 }
                 else
@@ -286,6 +298,25 @@ namespace AutoCopier
             this.Show();
             WindowState = FormWindowState.Normal;
             this.ShowInTaskbar = true;
+            // Mono re-makes the children of a re-made handle (ShowInTaskbar) in reverse order, so
+            // the strips covered the labels on them and the lists their headers; Windows keeps it.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                restoreZOrder(this);
+            }
+        }
+
+        /// <summary>
+        /// Brings each control to the front again, last first, which leaves the designer's order.
+        /// </summary>
+        private void restoreZOrder(Control vParent)
+        {
+            for (int i = 0; i < vParent.Controls.Count; i++)
+            {
+                Control vChild = vParent.Controls[vParent.Controls.Count - 1];
+                restoreZOrder(vChild);
+                vChild.BringToFront();
+            }
         }
 
         public void LoadSettings(DataSet dsMain)
@@ -594,6 +625,7 @@ namespace AutoCopier
                 // The spinner holds minutes; e.g. 5 gives 5 * 60 * 1000 = 300000 ms for the timer
                 // interval.
                 tmrProcess.Interval = ((int)frmSettings.udHowOften.Value) * 60 * 1000;
+                tmrProcess.Enabled = true;
                 frmSettings.lblTimerOff.Visible = false;
                 tmrDisplay.Enabled = true;
                 // The countdown is kept in seconds, e.g. 5 minutes gives 300.
@@ -878,10 +910,15 @@ namespace AutoCopier
                         vF.AutoCopyItemName = ((AutoCopyItem)AutoCopierItems[i]).Name.ToString();
                         vF.SourceLocation = ((AutoCopyItem)AutoCopierItems[i]).SourceLocation;
                         vF.DestinationLocation = ((AutoCopyItem)AutoCopierItems[i]).DestinationLocation;
+                        vF.CopyOnly = ((AutoCopyItem)AutoCopierItems[i]).CopyOnly;
 
                         if (((AutoCopyItem)AutoCopierItems[i]).DetectTVInfo == true)
                         {
                             vF.TVFileInfo = TVDetector.Extract(vFileToMove);
+                            if (vF.TVFileInfo.Season == string.Empty) // as RecursiveSearch: "Show Name S01E03.avi" is read with dots
+                            {
+                                vF.TVFileInfo = TVDetector.Extract(System.IO.Path.GetFileName(vFileToMove).Replace(" ", "."));
+                            }
 
                             if (((AutoCopyItem)AutoCopierItems[i]).SeasonSubFolder == true)
                             {
@@ -1037,9 +1074,11 @@ namespace AutoCopier
 
                 addActivityText("************* Processing FINISHED ****************************" + System.Environment.NewLine + System.Environment.NewLine);
             }
+            // A cancel made during this run must not stop the contents search below or the next run.
+            cancelCurrentCopy = false;
 
             // Update Contents
-            ShowRuleContents();
+            SetContentsView();
 
             showWorking(false, CS.None);
             // The timer is restarted so the countdown to the next automatic run begins after this

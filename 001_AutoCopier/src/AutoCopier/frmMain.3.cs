@@ -160,7 +160,16 @@ namespace AutoCopier
         {
 
             metaInfoPrevious = metaInfoCurrent;
-            metaInfoCurrent = VLCMetaInfo.GetCurrentMetaInfo();
+            try
+            {
+                metaInfoCurrent = VLCMetaInfo.GetCurrentMetaInfo();
+            }
+            catch (Exception)
+            {
+                // The launcher is rewriting the file: this tick is passed over and a later one
+                // reads it whole.
+                return;
+            }
 
             #region New File Started:
             // A file counts as newly started only if its name changed and it started within two

@@ -278,6 +278,7 @@ namespace AutoCopier
                                 ff.AutoCopyItemName = vRule.Name.ToString();
                                 ff.SourceLocation = vRule.SourceLocation;
                                 ff.DestinationLocation = vRule.DestinationLocation;
+                                ff.CopyOnly = vRule.CopyOnly;
                                 if (vRule.DetectTVInfo)
                                 {
                                     ff.TVFileInfo = TVDetector.Extract(i.Name);
@@ -289,9 +290,9 @@ namespace AutoCopier
                                     //Do sub folder creation
                                     if (vRule.SeasonSubFolder && ff.FullPath != string.Empty)
                                     {
-                                        // DestinationLocation is expected to end in a backslash;
-                                        // without one, "Season N" is joined straight onto the last
-                                        // folder name.
+                                        // DestinationLocation is expected to end in a folder
+                                        // separator; without one, "Season N" is joined straight
+                                        // onto the last folder name.
                                         if (Directory.Exists(ff.DestinationLocation + "Season " + ff.TVFileInfo.Season + "\\"))
                                         {//already exists
                                             ff.DestinationLocation = ff.DestinationLocation + "Season " + ff.TVFileInfo.Season + "\\";
@@ -651,17 +652,15 @@ namespace AutoCopier
             {
                 currentVersion = GetLatestVersionNumber();
                 currentDescription = this.GetLatestChanges();
-                // The "0" prefix makes an empty reply parse as 0, so with no data or on error the
-                // remote total stays 0 and this build counts as newer.
+                // The "0" prefix makes an empty reply parse as 0, so with no data the remote total
+                // stays 0 and this build counts as newer.
                 currentTotal = int.Parse("0" + currentVersion.Replace(".", ""));
             }
             catch(Exception ex)
             {
                  MessageBox.Show("Error getting version info from the internet.  Check your internet connection.\n\nError: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
- 
+                 return;
             }
-            // When the fetch fails, currentTotal is still 0 and this goes to the "newer than the
-            // official release" branch after the error box.
             if (currentTotal > myTotal)
             {
                 DialogResult dr = MessageBox.Show("Newer version available.\n\nWould you like visit the website for AutoCopier?\n\nRecent Changes:\n\n" + currentDescription, "New Version Available", MessageBoxButtons.YesNo, MessageBoxIcon.Question);

@@ -252,6 +252,8 @@ namespace AutoCopier
             lstRuleContents.MouseUp += new MouseEventHandler(lstRuleContents_MouseUp);
             lstRuleContents.Resize += new EventHandler(lstRuleContents_Resize);
 
+            frmSettings.cbShowTooltips.CheckedChanged += new EventHandler(cbShowTooltips_CheckedChanged);
+
             toolStrip1.Renderer = new OverrideControls.ToolStripOverride();
 
             AutoCopierItems = new ArrayList();
@@ -792,7 +794,12 @@ namespace AutoCopier
             {
                 lstRules.Items[lItem].Selected = true;
                 lstRules.Items[lItem].Focused = true;
-                lstRules.TopItem = lstRules.Items[lItem];
+                // Only when the rows do not all fit: Mono scrolls to the top item even then (Windows
+                // does not), leaving the rules above it out of view with no scroll bar.
+                if (lstRules.Items[lstRules.Items.Count - 1].Bounds.Bottom > lstRules.ClientSize.Height)
+                {
+                    lstRules.TopItem = lstRules.Items[lItem];
+                }
             }
 
             lstRules.Focus();
