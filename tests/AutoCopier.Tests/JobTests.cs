@@ -47,26 +47,41 @@ namespace AutoCopier.Tests
         {
             using (TempEnv env = new TempEnv())
             {
-                env.Settings(new AutoCopyItem[0]);
+                env.Settings(new[] { env.Rule("Alpha") }, vLastRule: "Alpha");
                 frmMain main = Ui.Start();
+                // The folder dialogs open on the last folders and are answered OK.
+                main.LastSourceFolder = env.Src.TrimEnd('/');
+                main.LastDestinationFolder = env.Dst + "last";
                 Ui.On<frmItem>(f =>
                 {
                     f.txtName.Text = "Doctor Who";
                     f.Call("nameLostFocus");
+                    f.lstKeyWords.SelectedItem = "Who";
+                    f.btnRemove.PerformClick();
                     f.txtKeyword.Text = "720p";
                     f.btnAddKeyword.PerformClick();
-                    f.txtSource.Text = env.Src;
-                    f.txtDestination.Text = env.Dst;
-                    f.cbCopyOnly.Checked = true;
-                    f.cboShowContentsOf.Text = "Destination";
-                    f.btnOK.PerformClick();
+                    for (int i = 0; i < 2; i++)
+                    {
+                        Ui.On(b => b.Text == "Browse For Folder", b => { Ui.AllControls(b).OfType<Button>().First(o => o.Text == "OK").PerformClick(); b.Tag = null; });
+                    }
+                    // After this handler, so that the folder dialogs are answered as they open.
+                    f.BeginInvoke((Action)(() =>
+                    {
+                        f.btnSourceFolder.PerformClick();
+                        f.btnDestinationFolder.PerformClick();
+                        f.cbCopyOnly.Checked = true;
+                        f.cboShowContentsOf.Text = "Destination";
+                        f.btnOK.PerformClick();
+                    }));
                 });
                 main.Press("tsbRuleAdd");
                 Ui.Settle(main);
-                AutoCopyItem vRule = main.AutoCopierItems.Cast<AutoCopyItem>().Single();
-                Assert.Equal(("Doctor Who", "Doctor,Who,720p", env.Src, env.Dst, true, "Destination"),
-                    (vRule.Name, vRule.Keywords, vRule.SourceLocation, vRule.DestinationLocation, vRule.CopyOnly, vRule.ShowContentsOf));
-                Assert.Equal("Doctor,Who,720p", MainFunctions.ReadSettings().Tables["Items"].Rows[0]["Keywords"]);
+                AutoCopyItem vRule = main.AutoCopierItems.Cast<AutoCopyItem>().Single(r => r.Name == "Doctor Who");
+                Assert.Equal(("Doctor,720p", env.Src, env.Dst, true, "Destination"),
+                    (vRule.Keywords, vRule.SourceLocation, vRule.DestinationLocation, vRule.CopyOnly, vRule.ShowContentsOf));
+                Assert.Equal("Doctor,720p", MainFunctions.ReadSettings().Tables["Items"].Select("Name = 'Doctor Who'")[0]["Keywords"]);
+                // The new rule is the one selected.
+                Assert.Equal("Doctor Who", main.Get<ListView>("lstRules").SelectedItems[0].Text);
             }
         });
 
@@ -141,7 +156,7 @@ namespace AutoCopier.Tests
             {
                 AutoCopyItem vRule = env.Rule("Show.Name");
                 vRule.CopyOnly = vCopyOnly;
-                env.Settings(new[] { vRule });
+                env.Settings(new[] { vRule }, vView: "Recently Added");
                 string vSource = env.File(env.Src, "Show.Name.S01E01.mkv", "episode one");
                 frmMain main = Ui.Start();
                 main.Press("tsbProcessNow");
@@ -149,6 +164,7 @@ namespace AutoCopier.Tests
                 Assert.StartsWith("episode one", File.ReadAllText(env.Dst + "Show.Name.S01E01.mkv"));
                 Assert.Equal(vCopyOnly, File.Exists(vSource));
                 Assert.Equal(env.Dst + "Show.Name.S01E01.mkv", main.RecentlyAdded.Single().FullPath);
+                Assert.Equal(new[] { env.Dst + "Show.Name.S01E01.mkv" }, main.Rows());
                 Assert.Equal("1", main.lblFilesMoved.Text);
             }
         });
@@ -349,6 +365,7 @@ namespace AutoCopier.Tests
                 Assert.Equal((10m, true, true, true, true, false, 50), (s.udHowOften.Value, s.chkCaseSensitive.Checked, s.chkUseLogFile.Checked,
                     s.chkReplaceExisting.Checked, s.cbShowWhenWorking.Checked, s.cbShowTooltips.Checked, s.tbPercentageWatched.Value));
                 Assert.Equal(("Light", "12", "Recently Added"), (s.cbSkin.SelectedItem, s.cboFontSize.SelectedItem, main.Get<ComboBox>("cbContentsView").SelectedItem));
+                Assert.False(main.Get<ToolTip>("toolTip").Active);
                 Assert.True(s.cbStartAutomatically.Checked);
                 s.cbStartAutomatically.Checked = false;
                 Assert.Null(Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run").GetValue("AutoCopier"));

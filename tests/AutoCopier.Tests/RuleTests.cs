@@ -351,6 +351,23 @@ namespace AutoCopier.Tests
             }
         });
 
+        [Fact]
+        public void CheckForUpdate_ServerDown_ShowsOnlyTheError() => Ui.Run(() =>
+        {
+            using (TempEnv env = new TempEnv())
+            {
+                env.Settings(new[] { env.Rule("Show.Name") });
+                frmMain main = Ui.Start();
+                TcpListener vClosed = new TcpListener(IPAddress.Loopback, 0);
+                vClosed.Start();
+                WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", ((IPEndPoint)vClosed.LocalEndpoint).Port);
+                vClosed.Stop();
+                List<string> vBox = Ui.Box("Error getting version info from the internet.");
+                main.Press("checkForUpdateToolStripMenuItem");
+                Assert.Single(vBox);
+            }
+        });
+
         [Theory]
         [InlineData("None", "Are you sure you want to close AutoCopier?")]
         [InlineData("Copy", "Are you sure you want to close AutoCopier, and CANCEL the current operation(s)?")]

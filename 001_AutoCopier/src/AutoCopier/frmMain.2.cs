@@ -95,6 +95,8 @@ namespace AutoCopier
                 MainFunctions.LoadDSToArray(myDS, ref AutoCopierItems, ref History, ref LastRuleSelected, ref RecentlyAdded);
                 loadingForm.RefreshScreen("Applying Settings", 60);
                 LoadSettings(myDS);
+                // A saved Show Tips equal to the box's first state raises no CheckedChanged.
+                cbShowTooltips_CheckedChanged(this, EventArgs.Empty);
                 // The start-up delay is taken again now that the saved delay is in the control.
                 appDelayTime = appStartTime.AddSeconds((int)frmSettings.udDelaySeconds.Value);
 
