@@ -183,8 +183,10 @@ namespace AutoCopier.Tests
             }
         });
 
-        [Fact]
-        public void ProcessNow_CopyCancelled_KeepsTheSourceAndLaterSearchesRun() => Ui.Run(() =>
+        [Theory]
+        [InlineData("tsbProcessNow")]
+        [InlineData("processRuleToolStripMenuItem")]
+        public void Process_CopyCancelled_KeepsTheSourceAndLaterSearchesRun(string vItem) => Ui.Run(() =>
         {
             using (TempEnv env = new TempEnv())
             {
@@ -193,7 +195,8 @@ namespace AutoCopier.Tests
                 frmMain main = Ui.Start();
                 List<string> vBox = Ui.Box("Do you want to skip copying this file?");
                 main.Get<CustomFileCopier>("copier").OnProgressChanged += (double p, ref bool c, long b, long t, float r) => main.Call("btnCancelCopy_Click", null, EventArgs.Empty);
-                main.Press("tsbProcessNow");
+                main.Press(vItem);
+                main.Call("SetContentsView");
                 Ui.Settle(main);
                 Assert.Single(vBox);
                 Assert.Contains("CANCELLED", main.Activity());
@@ -369,20 +372,36 @@ namespace AutoCopier.Tests
         });
 
         [Theory]
-        [InlineData("None", "Are you sure you want to close AutoCopier?")]
-        [InlineData("Copy", "Are you sure you want to close AutoCopier, and CANCEL the current operation(s)?")]
-        public void Close_AnsweredNo_KeepsRunning(string vState, string vQuestion) => Ui.Run(() =>
+        [InlineData(false, DialogResult.No, "Are you sure you want to close AutoCopier?")]
+        [InlineData(true, DialogResult.No, "Are you sure you want to close AutoCopier, and CANCEL the current operation(s)?")]
+        [InlineData(true, DialogResult.Yes, "Are you sure you want to close AutoCopier, and CANCEL the current operation(s)?")]
+        public void Close_DuringACopy_NoKeepsItGoingAndYesCancelsItThenQuits(bool vCopying, DialogResult vAnswer, string vQuestion) => Ui.Run(() =>
         {
             using (TempEnv env = new TempEnv())
             {
                 env.Settings(new[] { env.Rule("Show.Name") });
+                env.File(env.Src, "Show.Name.S01E01.mkv");
+                env.File(env.Src, "Show.Name.S01E02.mkv");
                 frmMain main = Ui.Start();
-                main.Set("CurrentCopyState", Enum.Parse(typeof(frmMain.CopyState), vState));
-                List<string> vBox = Ui.Box(vQuestion, DialogResult.No);
-                main.Close();
+                File.Delete(MainFunctions.GetSettingsFullPath());
+                List<string> vBox = Ui.Box(vQuestion, vAnswer);
+                if (vCopying)
+                {
+                    // The window is closed from inside the copy, as the copy's own pumping of the messages does.
+                    main.Get<CustomFileCopier>("copier").OnProgressChanged += (double p, ref bool c, long b, long t, float r) => { if (vBox.Count == 0) main.Close(); };
+                    main.Press("processRuleToolStripMenuItem");
+                }
+                else
+                {
+                    main.Close();
+                }
+                // The main loop's idle, which the tests' pumping (DoEvents) does not raise.
+                Application.RaiseIdle(EventArgs.Empty);
                 Assert.Single(vBox);
-                Assert.True(main.Visible && !main.IsDisposed);
-                main.Set("CurrentCopyState", frmMain.CopyState.None);
+                // Yes stops the whole run: neither the file being copied nor the next one is left in the destination.
+                int vCopied = vCopying && vAnswer == DialogResult.No ? 2 : 0;
+                Assert.Equal((vAnswer == DialogResult.Yes, vCopied, 2 - vCopied), (main.IsDisposed, Directory.GetFiles(env.Dst).Length, Directory.GetFiles(env.Src).Length));
+                Assert.True(vAnswer == DialogResult.No || File.Exists(MainFunctions.GetSettingsFullPath()));
             }
         });
     }

@@ -690,6 +690,10 @@ namespace AutoCopier
 
             foreach (FoundFile f in FilesToProcess)
             {
+                if (quitAfterCancel)
+                {
+                    break;
+                }
                 vPrefix = string.Empty;
                 lblWorkingDetails.Text = "Processing File " + f.Filename;
 

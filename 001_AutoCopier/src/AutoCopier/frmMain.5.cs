@@ -81,6 +81,8 @@ namespace AutoCopier
             ProcessRule(GetSelectedRule(), false);
             showWorking(true, CopyState.Copy);
             processFilesFound();
+            // As after Process Now: a cancel made during this run must not stop later searches.
+            cancelCurrentCopy = false;
             showWorking(false, CopyState.None);
             FilesToProcess.Clear();
         }

@@ -67,6 +67,7 @@ namespace AutoCopier
 
         private string currentlyWatchingPath = string.Empty;
         private bool cancelCurrentCopy = false;
+        private bool quitAfterCancel = false;
         internal enum CopyState
         {
             None = 0,
@@ -662,6 +663,15 @@ namespace AutoCopier
         }
 
         /// <summary>
+        /// Quits once, after an operation that a close cancelled has returned.
+        /// </summary>
+        private void quitWhenIdle(object sender, EventArgs e)
+        {
+            Application.Idle -= quitWhenIdle;
+            Quit();
+        }
+
+        /// <summary>
         /// Both logoff and system shutdown run the full Quit. Other reasons are ignored.
         /// </summary>
         public void SystemEvents_SessionEnding(object sender, SessionEndingEventArgs e)
@@ -702,8 +712,16 @@ namespace AutoCopier
                     }
                     else
                     {
+                        // The operation is still running below this close (its copy pumps the
+                        // messages), so it is cancelled and left to return first, which removes a
+                        // partial copy; Quit runs when the program is idle again.
                         cancelCurrentCopy = true;
-                        Quit();
+                        if (!quitAfterCancel)
+                        {
+                            Application.Idle += quitWhenIdle;
+                        }
+                        quitAfterCancel = true;
+                        e.Cancel = true;
                     }
                 }
                 else
