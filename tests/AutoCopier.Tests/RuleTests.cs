@@ -375,6 +375,7 @@ namespace AutoCopier.Tests
         [InlineData(false, DialogResult.No, "Are you sure you want to close AutoCopier?")]
         [InlineData(true, DialogResult.No, "Are you sure you want to close AutoCopier, and CANCEL the current operation(s)?")]
         [InlineData(true, DialogResult.Yes, "Are you sure you want to close AutoCopier, and CANCEL the current operation(s)?")]
+        [InlineData(true, DialogResult.Yes, null)] // File > Exit, which asks nothing
         public void Close_DuringACopy_NoKeepsItGoingAndYesCancelsItThenQuits(bool vCopying, DialogResult vAnswer, string vQuestion) => Ui.Run(() =>
         {
             using (TempEnv env = new TempEnv())
@@ -384,20 +385,22 @@ namespace AutoCopier.Tests
                 env.File(env.Src, "Show.Name.S01E02.mkv");
                 frmMain main = Ui.Start();
                 File.Delete(MainFunctions.GetSettingsFullPath());
-                List<string> vBox = Ui.Box(vQuestion, vAnswer);
+                List<string> vBox = Ui.Box(vQuestion ?? "AutoCopier", vAnswer);
+                bool vClosed = false;
+                Action vClose = () => { vClosed = true; if (vQuestion == null) main.Press("ExitToolStripMenuItem"); else main.Close(); };
                 if (vCopying)
                 {
                     // The window is closed from inside the copy, as the copy's own pumping of the messages does.
-                    main.Get<CustomFileCopier>("copier").OnProgressChanged += (double p, ref bool c, long b, long t, float r) => { if (vBox.Count == 0) main.Close(); };
+                    main.Get<CustomFileCopier>("copier").OnProgressChanged += (double p, ref bool c, long b, long t, float r) => { if (!vClosed) vClose(); };
                     main.Press("processRuleToolStripMenuItem");
                 }
                 else
                 {
-                    main.Close();
+                    vClose();
                 }
                 // The main loop's idle, which the tests' pumping (DoEvents) does not raise.
                 Application.RaiseIdle(EventArgs.Empty);
-                Assert.Single(vBox);
+                Assert.Equal(vQuestion == null ? 0 : 1, vBox.Count);
                 // Yes stops the whole run: neither the file being copied nor the next one is left in the destination.
                 int vCopied = vCopying && vAnswer == DialogResult.No ? 2 : 0;
                 Assert.Equal((vAnswer == DialogResult.Yes, vCopied, 2 - vCopied), (main.IsDisposed, Directory.GetFiles(env.Dst).Length, Directory.GetFiles(env.Src).Length));

@@ -1187,7 +1187,14 @@ namespace AutoCopier
 
         private void ExitToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Quit();
+            if (CurrentCopyState != CopyState.None)
+            {
+                cancelThenQuit();
+            }
+            else
+            {
+                Quit();
+            }
         }
     }
 }

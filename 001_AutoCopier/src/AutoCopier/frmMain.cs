@@ -672,6 +672,21 @@ namespace AutoCopier
         }
 
         /// <summary>
+        /// The operation is still running below this call (its copy pumps the messages), so it is
+        /// cancelled and left to return first, which removes a partial copy; Quit runs when the
+        /// program is idle again.
+        /// </summary>
+        private void cancelThenQuit()
+        {
+            cancelCurrentCopy = true;
+            if (!quitAfterCancel)
+            {
+                Application.Idle += quitWhenIdle;
+            }
+            quitAfterCancel = true;
+        }
+
+        /// <summary>
         /// Both logoff and system shutdown run the full Quit. Other reasons are ignored.
         /// </summary>
         public void SystemEvents_SessionEnding(object sender, SessionEndingEventArgs e)
@@ -712,15 +727,7 @@ namespace AutoCopier
                     }
                     else
                     {
-                        // The operation is still running below this close (its copy pumps the
-                        // messages), so it is cancelled and left to return first, which removes a
-                        // partial copy; Quit runs when the program is idle again.
-                        cancelCurrentCopy = true;
-                        if (!quitAfterCancel)
-                        {
-                            Application.Idle += quitWhenIdle;
-                        }
-                        quitAfterCancel = true;
+                        cancelThenQuit();
                         e.Cancel = true;
                     }
                 }
