@@ -663,7 +663,7 @@ namespace AutoCopier
         }
 
         /// <summary>
-        /// Quits once, after an operation that a close cancelled has returned.
+        /// Quits once, after an operation that a close or File > Exit cancelled has returned.
         /// </summary>
         private void quitWhenIdle(object sender, EventArgs e)
         {
