@@ -372,11 +372,14 @@ namespace AutoCopier.Tests
         });
 
         [Theory]
-        [InlineData(false, DialogResult.No, "Are you sure you want to close AutoCopier?")]
-        [InlineData(true, DialogResult.No, "Are you sure you want to close AutoCopier, and CANCEL the current operation(s)?")]
-        [InlineData(true, DialogResult.Yes, "Are you sure you want to close AutoCopier, and CANCEL the current operation(s)?")]
-        [InlineData(true, DialogResult.Yes, null)] // File > Exit, which asks nothing
-        public void Close_DuringACopy_NoKeepsItGoingAndYesCancelsItThenQuits(bool vCopying, DialogResult vAnswer, string vQuestion) => Ui.Run(() =>
+        [InlineData(null, false, DialogResult.No, "Are you sure you want to close AutoCopier?")]
+        [InlineData("processRuleToolStripMenuItem", false, DialogResult.No, "Are you sure you want to close AutoCopier, and CANCEL the current operation(s)?")]
+        [InlineData("processRuleToolStripMenuItem", false, DialogResult.Yes, "Are you sure you want to close AutoCopier, and CANCEL the current operation(s)?")]
+        [InlineData("processRuleToolStripMenuItem", false, DialogResult.Yes, null)] // File > Exit, which asks nothing
+        [InlineData("processRuleToolStripMenuItem", true, DialogResult.Yes, "Are you sure you want to close AutoCopier, and CANCEL the current operation(s)?")]
+        [InlineData("processRuleToolStripMenuItem", true, DialogResult.Yes, null)]
+        [InlineData("tsbProcessNow", false, DialogResult.Yes, null)]
+        public void Close_DuringACopy_NoKeepsItGoingAndYesCancelsItThenQuits(string vRun, bool vInSearch, DialogResult vAnswer, string vQuestion) => Ui.Run(() =>
         {
             using (TempEnv env = new TempEnv())
             {
@@ -385,14 +388,23 @@ namespace AutoCopier.Tests
                 env.File(env.Src, "Show.Name.S01E02.mkv");
                 frmMain main = Ui.Start();
                 File.Delete(MainFunctions.GetSettingsFullPath());
+                Thread vContentsSearch = main.CurrentWorkerThread;
                 List<string> vBox = Ui.Box(vQuestion ?? "AutoCopier", vAnswer);
                 bool vClosed = false;
                 Action vClose = () => { vClosed = true; if (vQuestion == null) main.Press("ExitToolStripMenuItem"); else main.Close(); };
-                if (vCopying)
+                if (vInSearch)
+                {
+                    // Runs at the search's first pumping of the messages, before anything is copied.
+                    main.BeginInvoke(vClose);
+                }
+                else if (vRun != null)
                 {
                     // The window is closed from inside the copy, as the copy's own pumping of the messages does.
                     main.Get<CustomFileCopier>("copier").OnProgressChanged += (double p, ref bool c, long b, long t, float r) => { if (!vClosed) vClose(); };
-                    main.Press("processRuleToolStripMenuItem");
+                }
+                if (vRun != null)
+                {
+                    main.Press(vRun);
                 }
                 else
                 {
@@ -402,9 +414,11 @@ namespace AutoCopier.Tests
                 Application.RaiseIdle(EventArgs.Empty);
                 Assert.Equal(vQuestion == null ? 0 : 1, vBox.Count);
                 // Yes stops the whole run: neither the file being copied nor the next one is left in the destination.
-                int vCopied = vCopying && vAnswer == DialogResult.No ? 2 : 0;
+                int vCopied = vRun != null && vAnswer == DialogResult.No ? 2 : 0;
                 Assert.Equal((vAnswer == DialogResult.Yes, vCopied, 2 - vCopied), (main.IsDisposed, Directory.GetFiles(env.Dst).Length, Directory.GetFiles(env.Src).Length));
                 Assert.True(vAnswer == DialogResult.No || File.Exists(MainFunctions.GetSettingsFullPath()));
+                // A run cancelled to quit starts no new contents search.
+                Assert.Same(vContentsSearch, main.CurrentWorkerThread);
             }
         });
     }

@@ -1083,8 +1083,11 @@ namespace AutoCopier
             // A cancel made during this run must not stop the contents search below or the next run.
             cancelCurrentCopy = false;
 
-            // Update Contents
-            SetContentsView();
+            // Update Contents (none when the run was cancelled to quit)
+            if (!quitAfterCancel)
+            {
+                SetContentsView();
+            }
 
             showWorking(false, CS.None);
             // The timer is restarted so the countdown to the next automatic run begins after this

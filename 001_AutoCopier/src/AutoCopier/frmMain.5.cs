@@ -78,8 +78,8 @@ namespace AutoCopier
         private void processSingleRule(AutoCopyItem vRule, bool vTestOnly)
         {
             FilesToProcess.Clear();
-            ProcessRule(GetSelectedRule(), false);
             showWorking(true, CopyState.Copy);
+            ProcessRule(GetSelectedRule(), false);
             processFilesFound();
             // As after Process Now: a cancel made during this run must not stop later searches.
             cancelCurrentCopy = false;
