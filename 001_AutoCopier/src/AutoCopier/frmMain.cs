@@ -672,7 +672,7 @@ namespace AutoCopier
         }
 
         /// <summary>
-        /// The operation is still running below this call (its copy pumps the messages), so it is
+        /// The operation is still running below this call (its search or copy pumps the messages), so it is
         /// cancelled and left to return first, which removes a partial copy; Quit runs when the
         /// program is idle again.
         /// </summary>
