@@ -184,9 +184,10 @@ namespace AutoCopier.Tests
         });
 
         [Theory]
-        [InlineData("tsbProcessNow")]
-        [InlineData("processRuleToolStripMenuItem")]
-        public void Process_CopyCancelled_KeepsTheSourceAndLaterSearchesRun(string vItem) => Ui.Run(() =>
+        [InlineData("tsbProcessNow", false)]
+        [InlineData("processRuleToolStripMenuItem", false)]
+        [InlineData("processRuleToolStripMenuItem", true)]
+        public void Process_CopyCancelled_KeepsTheSourceAndLaterSearchesRun(string vItem, bool vInSearch) => Ui.Run(() =>
         {
             using (TempEnv env = new TempEnv())
             {
@@ -194,14 +195,24 @@ namespace AutoCopier.Tests
                 string vSource = env.File(env.Src, "Show.Name.S01E01.mkv");
                 frmMain main = Ui.Start();
                 List<string> vBox = Ui.Box("Do you want to skip copying this file?");
-                main.Get<CustomFileCopier>("copier").OnProgressChanged += (double p, ref bool c, long b, long t, float r) => main.Call("btnCancelCopy_Click", null, EventArgs.Empty);
+                Action vCancel = () => main.Call("btnCancelCopy_Click", null, EventArgs.Empty);
+                if (vInSearch)
+                {
+                    // Pressed at the search's first pumping of the messages, after it found the file.
+                    main.BeginInvoke(vCancel);
+                }
+                else
+                {
+                    main.Get<CustomFileCopier>("copier").OnProgressChanged += (double p, ref bool c, long b, long t, float r) => vCancel();
+                }
                 main.Press(vItem);
                 main.Call("SetContentsView");
                 Ui.Settle(main);
-                Assert.Single(vBox);
-                Assert.Contains("CANCELLED", main.Activity());
-                Assert.False(File.Exists(env.Dst + "Show.Name.S01E01.mkv"));
-                Assert.Equal(new[] { vSource }, main.Rows());
+                // A cancel during the search asks nothing and only ends the search; what it found is still moved.
+                Assert.Equal(vInSearch ? 0 : 1, vBox.Count);
+                Assert.Contains(vInSearch ? "SUCCESS" : "CANCELLED", main.Activity());
+                Assert.Equal(vInSearch, File.Exists(env.Dst + "Show.Name.S01E01.mkv"));
+                Assert.Equal(new[] { vInSearch ? env.Dst + "Show.Name.S01E01.mkv" : vSource }, main.Rows());
             }
         });
 
@@ -379,6 +390,7 @@ namespace AutoCopier.Tests
         [InlineData("processRuleToolStripMenuItem", true, DialogResult.Yes, "Are you sure you want to close AutoCopier, and CANCEL the current operation(s)?")]
         [InlineData("processRuleToolStripMenuItem", true, DialogResult.Yes, null)]
         [InlineData("tsbProcessNow", false, DialogResult.Yes, null)]
+        [InlineData("SetContentsView", false, DialogResult.Yes, null)]
         public void Close_DuringACopy_NoKeepsItGoingAndYesCancelsItThenQuits(string vRun, bool vInSearch, DialogResult vAnswer, string vQuestion) => Ui.Run(() =>
         {
             using (TempEnv env = new TempEnv())
@@ -388,6 +400,14 @@ namespace AutoCopier.Tests
                 env.File(env.Src, "Show.Name.S01E02.mkv");
                 frmMain main = Ui.Start();
                 File.Delete(MainFunctions.GetSettingsFullPath());
+                bool vInside = false;
+                if (vRun == "SetContentsView")
+                {
+                    // The contents search, on its own thread, is held inside the source folder until Quit aborts it.
+                    main.OnWorkerThreadChange += c => { vInside = true; while (true) { } };
+                    main.Call(vRun);
+                    Ui.WaitFor(() => vInside);
+                }
                 Thread vContentsSearch = main.CurrentWorkerThread;
                 List<string> vBox = Ui.Box(vQuestion ?? "AutoCopier", vAnswer);
                 bool vClosed = false;
@@ -402,7 +422,7 @@ namespace AutoCopier.Tests
                     // The window is closed from inside the copy, as the copy's own pumping of the messages does.
                     main.Get<CustomFileCopier>("copier").OnProgressChanged += (double p, ref bool c, long b, long t, float r) => { if (!vClosed) vClose(); };
                 }
-                if (vRun != null)
+                if (vRun != null && !vInside)
                 {
                     main.Press(vRun);
                 }
@@ -412,6 +432,8 @@ namespace AutoCopier.Tests
                 }
                 // The main loop's idle, which the tests' pumping (DoEvents) does not raise.
                 Application.RaiseIdle(EventArgs.Empty);
+                // An aborted search ends with no box.
+                Ui.WaitFor(() => !vContentsSearch.IsAlive);
                 Assert.Equal(vQuestion == null ? 0 : 1, vBox.Count);
                 // Yes stops the whole run: neither the file being copied nor the next one is left in the destination.
                 int vCopied = vRun != null && vAnswer == DialogResult.No ? 2 : 0;

@@ -265,6 +265,10 @@ namespace AutoCopier
                                 // reports 0.
                                 f(vCount);
                             }
+                            catch (ThreadAbortException)
+                            {
+                                // Quit aborts the search; that is not an error to report.
+                            }
                             catch (Exception ex)
                             {
                                 MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -318,6 +322,10 @@ namespace AutoCopier
                         }
                     }
                 }
+            }
+            catch (ThreadAbortException)
+            {
+                // Quit aborts the search; that is not an error to report.
             }
             catch (Exception ex)
             {

@@ -78,8 +78,9 @@ namespace AutoCopier
         private void processSingleRule(AutoCopyItem vRule, bool vTestOnly)
         {
             FilesToProcess.Clear();
-            showWorking(true, CopyState.Copy);
+            showWorking(true, CopyState.Test);
             ProcessRule(GetSelectedRule(), false);
+            showWorking(true, CopyState.Copy);
             processFilesFound();
             // As after Process Now: a cancel made during this run must not stop later searches.
             cancelCurrentCopy = false;
