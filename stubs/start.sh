@@ -16,9 +16,6 @@ mkdir -p "$run"
 [ "$run/shell-open.so" -nt "$stubs/shell-open.c" ] || gcc -shared -fPIC -O2 -o "$run/shell-open.so" "$stubs/shell-open.c" -ldl
 export LD_PRELOAD="$run/shell-open.so${LD_PRELOAD:+:$LD_PRELOAD}" SHELL_OPEN_HANDLER="$stubs/shell-open"
 export SHELL_OPEN_LOG="${SHELL_OPEN_LOG:-$run/shell-open.log}" PATH="$stubs/bin:$PATH" MONO_IOMAP=all
-# The contents search pumps X events from its worker thread; with Mono's X input method on, that can race
-# the UI thread inside libX11 and end the program.
-export MONO_WINFORMS_XIM_STYLE=disabled
 
 # VLC's installation: its uninstall entry (HKLM, 32-bit view) in Mono's registry, pointing at stubs/vlc.
 vlc="/etc/mono/registry/LocalMachine/software/wow6432node/microsoft/windows/currentversion/uninstall/vlc media player"

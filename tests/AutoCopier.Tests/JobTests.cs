@@ -194,10 +194,19 @@ namespace AutoCopier.Tests
             {
                 string vNew = env.File(env.Src, "Show.Name.S01E01.mkv");
                 string vSeen = env.File(env.Dst, "Show.Name.S01E02.mkv");
+                // A folder the search enters after its first match (the source is searched first).
+                Directory.CreateDirectory(env.Dst + "Extras");
                 var vHistory = new List<HistoryItem> { new HistoryItem("Show.Name", vSeen, DateTime.Now, 65, HistoryItem.HistoryAction.WatchedMedia, RW.Finished) };
                 var vRecent = new List<FoundFile> { new FoundFile { AutoCopyItemName = "Show.Name", Filename = vSeen, FullPath = vSeen, When = DateTime.Now } };
                 env.Settings(new[] { env.Rule("Show.Name") }, vHistory, vRecent);
                 frmMain main = Ui.Start();
+                // The contents search leaves the pumping of messages to the window's loop: what is handed to
+                // its own thread is never run there.
+                bool vPumped = false;
+                main.OnWorkerThreadChange += c => { Control vProbe = new Control(); IntPtr vHandle = vProbe.Handle; vProbe.BeginInvoke((Action)(() => vPumped = true)); };
+                main.Call("SetContentsView");
+                Ui.Settle(main);
+                Assert.False(vPumped);
                 ListView vList = main.Get<ListView>("lstRuleContents");
                 Assert.Equal(new[] { vNew, vSeen }, main.Rows());
                 Assert.Equal("2", main.lblContentCount.Text);

@@ -305,9 +305,8 @@ namespace AutoCopier.Tests
         {
             frmMain vMain = new frmMain();
             // Mono runs Load inside the creation of the handle, where InvokeRequired is still false on every
-            // thread, so the contents search Load starts would touch the lists from its own thread; and that
-            // search pumps X events from its thread while Show makes the windows (faults of the program under
-            // Mono, reported): the handles are made first.
+            // thread, so the contents search Load starts would touch the lists, and pump the window's messages,
+            // from its own thread (a fault of the program under Mono, reported): the handles are made first.
             foreach (Control vControl in new[] { vMain }.Concat(AllControls(vMain)))
             {
                 IntPtr vHandle = vControl.Handle;
@@ -318,8 +317,7 @@ namespace AutoCopier.Tests
         }
 
         /// <summary>
-        /// Waits for the contents search to end, without pumping while it runs (it pumps X events from its own
-        /// thread), then pumps until its results are shown.
+        /// Waits for the contents search to end, then pumps until its results are shown.
         /// </summary>
         public static void Settle(frmMain vMain)
         {

@@ -245,8 +245,10 @@ namespace AutoCopier
                     if (i.Attributes == FileAttributes.Directory)
                     {
                         // Keeps the form responsive during a long walk; it also lets UI events,
-                        // including a cancel, run in the middle of the search.
-                        Application.DoEvents();
+                        // including a cancel, run in the middle of the search. On the contents
+                        // search's own thread the window's loop pumps them instead.
+                        if (!this.InvokeRequired)
+                            Application.DoEvents();
                         RecursiveSearch(i.FullName.ToString(), ref rOutput, vFileTypes, vWriteToLog, vRule, vCheckCase, ref vProgressBar, vCountOnly, ref vCount);
                     }
                     else
@@ -317,7 +319,8 @@ namespace AutoCopier
                                 {
                                     rOutput.Add(ff);
                                 }
-                                Application.DoEvents();
+                                if (!this.InvokeRequired)
+                                    Application.DoEvents();
                             }
                         }
                     }
