@@ -16,6 +16,9 @@ mkdir -p "$run"
 [ "$run/shell-open.so" -nt "$stubs/shell-open.c" ] || gcc -shared -fPIC -O2 -o "$run/shell-open.so" "$stubs/shell-open.c" -ldl
 export LD_PRELOAD="$run/shell-open.so${LD_PRELOAD:+:$LD_PRELOAD}" SHELL_OPEN_HANDLER="$stubs/shell-open"
 export SHELL_OPEN_LOG="${SHELL_OPEN_LOG:-$run/shell-open.log}" PATH="$stubs/bin:$PATH" MONO_IOMAP=all
+# Mono's X input method lookup crashes in libX11 (_XimLocalUtf8LookupString) on a key event for a character
+# the keymap has no key for, which ends the program; with it disabled such a character is dropped.
+export MONO_WINFORMS_XIM_STYLE=disabled
 
 # VLC's installation: its uninstall entry (HKLM, 32-bit view) in Mono's registry, pointing at stubs/vlc.
 vlc="/etc/mono/registry/LocalMachine/software/wow6432node/microsoft/windows/currentversion/uninstall/vlc media player"

@@ -138,7 +138,10 @@ namespace AutoCopier.Tests
                 env.File(env.Src, "Other.S01E01.avi");
                 frmMain main = Ui.Start();
                 main.Press("tsbTestProcess");
+                // The contents search the run starts keeps its own Working panel until it ends.
+                Assert.Equal((true, false), (main.Get<Panel>("pnlWorking").Visible, main.Get<ToolStripItem>("tsbTestProcess").Enabled));
                 Ui.Settle(main);
+                Assert.True(main.Get<ToolStripItem>("tsbTestProcess").Enabled);
                 string vLog = main.Activity();
                 Assert.Contains("**FOUND FILE** [Rule: Show.Name] File: Show.Name.S01E01.mkv]", vLog);
                 Assert.Contains("SKIPPING Rule Other", vLog);

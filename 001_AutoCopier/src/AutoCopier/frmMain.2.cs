@@ -1083,13 +1083,15 @@ namespace AutoCopier
             // A cancel made during this run must not stop the contents search below or the next run.
             cancelCurrentCopy = false;
 
+            // The run's panel is hidden before the contents search, which shows its own until it ends.
+            showWorking(false, CS.None);
+
             // Update Contents (none when the run was cancelled to quit)
             if (!quitAfterCancel)
             {
                 SetContentsView();
             }
 
-            showWorking(false, CS.None);
             // The timer is restarted so the countdown to the next automatic run begins after this
             // run finishes.
             SetTimer();
