@@ -74,12 +74,11 @@ namespace TvdbLib.Data
         }
 
         /// <summary>
-        /// A copy on every read: frmItem disposes the image it is given while frmMain may still show
-        /// the same banner.
+        /// The loaded image itself, the same on every read.
         /// </summary>
         public Image BannerImage
         {
-            get { return m_bannerImage == null ? null : new Bitmap(m_bannerImage); }
+            get { return m_bannerImage; }
         }
 
         /// <summary>
@@ -124,11 +123,11 @@ namespace TvdbLib.Data.Banner
         }
 
         /// <summary>
-        /// A copy on every read, as BannerImage.
+        /// The loaded image itself, as BannerImage.
         /// </summary>
         public Image ThumbImage
         {
-            get { return m_thumbImage == null ? null : new Bitmap(m_thumbImage); }
+            get { return m_thumbImage; }
         }
 
         /// <summary>

@@ -29,12 +29,16 @@ namespace AutoCopier.Tests
             using (TempEnv env = new TempEnv())
             {
                 env.Settings(new[] { env.Rule("Show.Name") }, vTips: true, vTimer: 5);
+                // A window saved partly left of the screen is placed at the corner, and the rows after it are read.
+                string vSettings = MainFunctions.GetSettingsFullPath();
+                File.WriteAllText(vSettings, File.ReadAllText(vSettings).Replace("{X=20,Y=20}", "{X=-20,Y=20}"));
                 bool vTipsSeen = false;
                 Ui.On<frmTips>(t => { vTipsSeen = true; t.Get<CheckBox>("cbShowTipOnStartup").Checked = false; t.Get<Button>("btnClose").PerformClick(); });
                 frmMain main = Ui.Start();
                 Ui.WaitFor(() => vTipsSeen);
                 Assert.Equal("Show.Name", main.Get<ListView>("lstRules").Items[0].Text);
                 Assert.Equal(5, main.frmSettings.udHowOften.Value);
+                Assert.Equal((new Point(0, 0), 1000), (main.Location, main.Width));
                 Assert.True(main.tmrDisplay.Enabled && main.Get<Timer>("tmrMove").Enabled);
                 Assert.True(main.Get<Form>("loadingForm").IsDisposed);
                 Assert.Equal("AutoCopier ", main.Get<NotifyIcon>("notifyIcon1").BalloonTipTitle);
@@ -134,6 +138,8 @@ namespace AutoCopier.Tests
                 vOff.Enabled = false;
                 env.Settings(new[] { env.Rule("Show.Name"), vOff });
                 env.File(env.Src, "sub/Show.Name.S01E01.mkv");
+                // A folder with another attribute beside Directory (hidden here) is searched too.
+                env.File(env.Src, ".hidden/Show.Name.S01E02.mkv");
                 env.File(env.Src, "Show.Name.notes.txt");
                 env.File(env.Src, "Other.S01E01.avi");
                 frmMain main = Ui.Start();
@@ -144,8 +150,9 @@ namespace AutoCopier.Tests
                 Assert.True(main.Get<ToolStripItem>("tsbTestProcess").Enabled);
                 string vLog = main.Activity();
                 Assert.Contains("**FOUND FILE** [Rule: Show.Name] File: Show.Name.S01E01.mkv]", vLog);
+                Assert.Contains("**FOUND FILE** [Rule: Show.Name] File: Show.Name.S01E02.mkv]", vLog);
                 Assert.Contains("SKIPPING Rule Other", vLog);
-                Assert.Single(vLog.Split(new[] { "**FOUND FILE**" }, StringSplitOptions.None).Skip(1));
+                Assert.Equal(2, vLog.Split(new[] { "**FOUND FILE**" }, StringSplitOptions.None).Length - 1);
                 Assert.Empty(Directory.GetFileSystemEntries(env.Dst));
             }
         });
@@ -169,6 +176,8 @@ namespace AutoCopier.Tests
                 Assert.Equal(env.Dst + "Show.Name.S01E01.mkv", main.RecentlyAdded.Single().FullPath);
                 Assert.Equal(new[] { env.Dst + "Show.Name.S01E01.mkv" }, main.Rows());
                 Assert.Equal("1", main.lblFilesMoved.Text);
+                // The run's Working panel leaves the window where it was.
+                Assert.Equal(new Point(20, 20), main.Location);
             }
         });
 
@@ -400,40 +409,58 @@ namespace AutoCopier.Tests
             }
         });
 
-        /// <summary>A series in the TVDB cache folder (two aired episodes, a poster) and the .NET 3.5 folder TVDBManager checks.</summary>
-        internal static void TvdbSeries(TempEnv env)
+        /// <summary>A series in the TVDB cache folder (two aired episodes, a poster unless vPoster is false) and the .NET 3.5 folder TVDBManager checks.</summary>
+        internal static void TvdbSeries(TempEnv env, bool vPoster = true)
         {
             string vCache = Path.Combine(env.AppDir, "Cache");
             Directory.CreateDirectory(vCache);
             File.WriteAllText(Path.Combine(vCache, "12345.xml"),
                 "<Series Id=\"12345\" Name=\"Time of Your Life\" Rating=\"7.9\" FirstAired=\"2007-06-04\"><Overview>Sarah returns to New York.</Overview>"
                 + "<Episode Season=\"1\" Number=\"1\" Name=\"Pilot\" FirstAired=\"2007-06-04\" /><Episode Season=\"1\" Number=\"2\" Name=\"Secrets\" FirstAired=\"2007-06-11\" />"
-                + "<PosterBanner Path=\"poster.png\" /></Series>");
+                + (vPoster ? "<PosterBanner Path=\"poster.png\" />" : "") + "</Series>");
             new Bitmap(8, 12).Save(Path.Combine(vCache, "poster.png"), ImageFormat.Png);
             env.DotNet35();
         }
 
-        [Fact]
-        public void Job16_Tvdb_ShowsSeriesDetailsEpisodeNamesAndMissingEpisodes() => Ui.Run(() =>
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void Job16_Tvdb_ShowsSeriesDetailsEpisodeNamesAndMissingEpisodes(bool vPoster) => Ui.Run(() =>
         {
             using (TempEnv env = new TempEnv())
             {
-                TvdbSeries(env);
+                TvdbSeries(env, vPoster);
+                // A second series, with other names for the same episode numbers.
+                File.WriteAllText(Path.Combine(env.AppDir, "Cache", "67890.xml"), "<Series Id=\"67890\" Name=\"Other Show\">"
+                    + "<Episode Season=\"1\" Number=\"1\" Name=\"Arrival\" /><Episode Season=\"1\" Number=\"2\" Name=\"Departure\" /></Series>");
                 AutoCopyItem vRule = env.Rule("Time.of.Your.Life", "Time,Life");
                 vRule.DetectTVInfo = true;
                 vRule.TVDBId = 12345;
-                env.Settings(new[] { vRule });
+                AutoCopyItem vOther = env.Rule("Other.Show");
+                vOther.DetectTVInfo = true;
+                vOther.TVDBId = 67890;
+                var vRecent = new List<FoundFile>();
+                foreach (string vName in new[] { "Other.Show.S01E01.mkv", "Time.of.Your.Life.S01E02.mkv" })
+                {
+                    vRecent.Add(new FoundFile { AutoCopyItemName = vName.StartsWith("Other") ? "Other.Show" : "Time.of.Your.Life", Filename = env.Dst + vName, FullPath = env.Dst + vName, When = DateTime.Now });
+                }
+                env.Settings(new[] { vRule, vOther }, vRecent: vRecent, vLastRule: "Time.of.Your.Life");
                 env.File(env.Src, "Time.of.Your.Life.S01E01.mkv");
                 frmMain main = Ui.Start();
                 main.Press("toolStripButton1");
                 Ui.Settle(main);
-                Ui.WaitFor(() => main.pbBanner.Image != null);
+                // A series without a poster shows its details with no banner.
+                Ui.WaitFor(() => main.pbBanner.Image != null || !vPoster);
                 Assert.Equal(("Time of Your Life", "Sarah returns to New York.", "7.9 / 10"),
                     (main.Get<Label>("lblContentsTitle").Text, main.Get<RichTextBox>("rbContentsDescription").Text, main.Get<Label>("lblRating").Text));
                 Assert.Equal("S01E01 - Pilot", main.Get<ListView>("lstRuleContents").Items[0].Text);
                 main.Press("checkFilesToolStripMenuItem");
                 Assert.Contains("Missing S01E02 - Secrets", main.Activity());
                 Assert.DoesNotContain("S01E01", main.Activity());
+                // Recently Added names each file's episode from its own rule's series, whichever series is selected.
+                main.Get<ComboBox>("cbContentsView").SelectedItem = "Recently Added";
+                Assert.Equal(new[] { "Other.Show S01E01 - Arrival", "Time.of.Your.Life S01E02 - Secrets" },
+                    main.Get<ListView>("lstRuleContents").Items.Cast<ListViewItem>().Select(i => i.Text));
             }
         });
 
@@ -547,8 +574,8 @@ namespace AutoCopier.Tests
                 vLogger.WriteLog("second line", true);
                 string[] vLines = File.ReadAllLines(Path.Combine(env.AppDir, "AutoCopierLog" + DateTime.Now.ToString("yyyy-MM-dd") + ".txt"));
                 Assert.Equal(new[] { "first line", "second line" }, vLines.Select(l => l.Substring(20)));
-                Assert.Equal(("ab", "ef", "cd", "cdef", 2), (StringExtra.Left("abcdef", 2), "abcdef".Right(2), StringExtra.Mid("abcdef", 2, 2),
-                    StringExtra.Mid("abcdef", 2), StringExtra.StringCountOccurrences("S01E01", "0")));
+                Assert.Equal(("ab", "ef", "cd", "cdef", 2, 3), (StringExtra.Left("abcdef", 2), "abcdef".Right(2), StringExtra.Mid("abcdef", 2, 2),
+                    StringExtra.Mid("abcdef", 2), StringExtra.StringCountOccurrences("S01E01", "0"), StringExtra.StringCountOccurrencesOLD("Show.show.SHOW", "show")));
             }
         }
     }

@@ -33,6 +33,15 @@ namespace AutoCopier.Tests
         }
 
         [Theory]
+        [InlineData("Show.Name.S01E02.720p.HDTV.x264-LOL.mkv", "Show.Name", "720p.HDTV.x264-LOL.mkv")]
+        [InlineData("Show.Name.1x02.Pilot.avi", "Show.Name", "Pilot.avi")]
+        public void TVDetector_Extract_NameAndTheRest(string vName, string vRuleName, string vOtherStuff)
+        {
+            TVFileInfo vInfo = TVDetector.Extract(vName);
+            Assert.Equal((vRuleName, vOtherStuff), (vInfo.RuleName, vInfo.OtherStuff));
+        }
+
+        [Theory]
         [InlineData("Show,Name", "/tv/Show.Name.S01E01.mkv", false, true)]
         [InlineData("Show,Other", "/tv/Show.Name.S01E01.mkv", false, false)]
         [InlineData("show,name", "/tv/Show.Name.S01E01.mkv", false, true)]
@@ -216,6 +225,37 @@ namespace AutoCopier.Tests
             }
         });
 
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void Copy_Failing_KeepsTheSource(bool vAfterWatching) => Ui.Run(() =>
+        {
+            using (TempEnv env = new TempEnv())
+            {
+                AutoCopyItem vRule = env.Rule("Show.Name");
+                vRule.MoveToDestinationOnWatched = vAfterWatching;
+                env.Settings(new[] { vRule });
+                string vSource = env.Src + "Show.Name.S01E01.mkv";
+                File.WriteAllBytes(vSource, new byte[2 << 20]);
+                frmMain main = Ui.Start();
+                // The copy fails after its first chunk (a full disk), leaving part of the file in the destination.
+                main.Get<CustomFileCopier>("copier").OnProgressChanged += (double p, ref bool c, long b, long t, float r) => throw new IOException("Disk full");
+                List<string> vBox = Ui.Box("Error copying file: Disk full");
+                if (vAfterWatching)
+                {
+                    Watch(main, vSource);
+                }
+                else
+                {
+                    main.Press("tsbProcessNow");
+                    Ui.Settle(main);
+                }
+                Assert.Single(vBox);
+                Assert.True(File.Exists(vSource));
+                Assert.DoesNotContain("SUCCESS", main.Activity());
+            }
+        });
+
         [Fact]
         public void StartUp_ProcessesOnceAfterTheSavedDelay() => Ui.Run(() =>
         {
@@ -269,8 +309,15 @@ namespace AutoCopier.Tests
                 string vFile = env.File(env.Src, "Show.Name.S01E01.mkv");
                 string vOther = env.File(env.Src, "Other.S01E01.mkv");
                 frmMain main = Ui.Start();
-                Watch(main, vFile);
-                Assert.False(File.Exists(vFile));
+                // A finish met while the tips window is open is processed once it is closed.
+                main.Press("tipsToolStripMenuItem");
+                LaunchVLC.WriteInfo(new VLCMetaInfo { Filename = vFile, Started = DateTime.Now.AddSeconds(-2), Finished = DateTime.Now, TotalPlayLengthSeconds = 2 });
+                main.Call("tmrMove_Tick", null, EventArgs.Empty);
+                main.Call("tmrMove_Tick", null, EventArgs.Empty);
+                Assert.True(File.Exists(vFile));
+                main.Get<Form>("frmTips").Close();
+                Ui.WaitFor(() => !File.Exists(vFile));
+                Ui.Settle(main);
                 env.File(env.Src, "Show.Name.S01E01.mkv");
                 Watch(main, vOther);
                 Assert.True(File.Exists(vFile) && File.Exists(vOther));
@@ -314,6 +361,7 @@ namespace AutoCopier.Tests
         [InlineData("Doctor,Who,720p", "Doctor", "Who,720p")]
         [InlineData("Doctor,Who,720p", "Who", "Doctor,720p")]
         [InlineData("Doctor,Who,720p", "720p", "Doctor,Who")]
+        [InlineData("Doctor,Who,Whoever", "Who", "Doctor,Whoever")]
         public void RuleDialog_RemoveKeyword_LeavesTheOthers(string vKeywords, string vRemove, string vLeft) => Ui.Run(() =>
         {
             using (TempEnv env = new TempEnv())
@@ -329,12 +377,14 @@ namespace AutoCopier.Tests
             }
         });
 
-        [Fact]
-        public void RuleDialog_DetectTvInfo_LinksTheSeriesFoundByName() => Ui.Run(() =>
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void RuleDialog_DetectTvInfo_LinksTheSeriesFoundByName(bool vPoster) => Ui.Run(() =>
         {
             using (TempEnv env = new TempEnv())
             {
-                JobTests.TvdbSeries(env);
+                JobTests.TvdbSeries(env, vPoster);
                 env.Settings(new AutoCopyItem[0]);
                 frmMain main = Ui.Start();
                 main.Press("toolStripButton1");
@@ -344,7 +394,8 @@ namespace AutoCopier.Tests
                 f.txtName.Text = "Time.of.Your.Life";
                 f.cbDetectTVInfo.Checked = true;
                 Assert.Equal("12345", f.txtTVDBID.Text);
-                Ui.WaitFor(() => f.pbPoster.Image != null);
+                // A series without a poster is linked all the same.
+                Ui.WaitFor(() => f.pbPoster.Image != null || !vPoster);
             }
         });
 

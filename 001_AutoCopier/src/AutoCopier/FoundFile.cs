@@ -89,9 +89,9 @@ namespace AutoCopier
                         DateTime vWhen)
         {
             _AutoCopyItemName = vAutoCopyItemName;
-            _DestinationLocation = vSourceLocation;
-            _Filename = vDestinationLocation;
-            _SourceLocation = vFilename;
+            _DestinationLocation = vDestinationLocation;
+            _Filename = vFilename;
+            _SourceLocation = vSourceLocation;
             _CopyOnly = vCopyOnly;
             _FullPath = vFullPath;
             _TVFileInfo = vTVFileInfo;

@@ -94,16 +94,16 @@ namespace AutoCopier
                 return intResult;
             }
 
-            lngPosition = 1;
+            lngPosition = 0;
 
             do
             {
-                if (strText.IndexOf(strFind) > 0)
+                if (strText.IndexOf(strFind, lngCompare) >= 0)
                 {
-                    lngPosition = strText.IndexOf(strFind, lngPosition, lngCompare);	 // //get first position of substring found in string starting at position 1
+                    lngPosition = strText.IndexOf(strFind, lngPosition, lngCompare);	 // //get the next position of the substring, starting at lngPosition
 
-                    if (lngPosition > 0)
-                    //if position is not positive then no further occurrence of the substring has been found
+                    if (lngPosition >= 0)
+                    //if position is negative then no further occurrence of the substring has been found
                     {
                         lngOccurrences++;								// //increment the number of times the substring has been found
                         lngPosition += (strFind.Length); 	 // //increment the position in the larger string by the length of the substring

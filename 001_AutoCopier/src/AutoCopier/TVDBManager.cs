@@ -123,6 +123,7 @@ namespace AutoCopier
                     {
                         LoadSeries(stb.Selection.Id, false, false, false, true);
                     }
+                    stb.Dispose();
                 }
                 else
                     MessageBox.Show("No results for this series");

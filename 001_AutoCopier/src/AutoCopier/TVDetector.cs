@@ -103,10 +103,10 @@ namespace AutoCopier
                 // Filename is set even when this match fails. The other fields are then empty
                 // strings.
                 fileInfo.Filename   = vFilename;
-                fileInfo.RuleName   = match.Groups[1].ToString().Trim();
+                fileInfo.RuleName   = SeriesName.Trim();
                 fileInfo.Season     = Season; 
                 fileInfo.Episode    = Episode;
-                fileInfo.OtherStuff = match.Groups[4].ToString().Trim();
+                fileInfo.OtherStuff = match.Groups["extra_info"].ToString().Trim();
                 fileInfo.Year       = year;
                 fileInfo.Title      = SeriesName.ToString().Trim();
 

@@ -51,7 +51,7 @@ namespace AutoCopier {
                     parentForm.tvManager.FindSeries(int.Parse("0" + txtTVDBID.Text));
                 }
 
-                if (parentForm.tvManager.SelectedSeries != null) {
+                if (parentForm.tvManager.SelectedSeries != null && parentForm.tvManager.SelectedSeries.PosterBanners.Count > 0) {
                     this.SetBannerImage(parentForm.tvManager.SelectedSeries.PosterBanners[0]);
                 }
 
@@ -217,10 +217,10 @@ namespace AutoCopier {
                     // the break below.
                     if (kw.ToUpper() == lstKeyWords.SelectedItems[0].ToString().ToUpper()) {
                         // Keywords is a comma-joined string kept in step with lstKeyWords by
-                        // btnAddKeyword_Click. Removing "b" from "a,b,c" gives "a,,c" and then
-                        // "a,c". Removing "a" gives ",b,c", and the leading comma is dropped below
-                        // to give "b,c".
-                        CurrentItem.Keywords = CurrentItem.Keywords.Replace(kw, "");
+                        // btnAddKeyword_Click. Only the whole keyword goes: removing "b" from
+                        // "a,b,c,ab" gives "a,c,ab", and removing the first or the last keyword
+                        // leaves no comma at either end.
+                        CurrentItem.Keywords = ("," + CurrentItem.Keywords + ",").Replace("," + kw + ",", ",").Trim(',');
                         CurrentItem.Keywords = CurrentItem.Keywords.Replace(",,", ",");
                         if (CurrentItem.Keywords.Length > 0) {
                             if (CurrentItem.Keywords[0].ToString().Trim() == ",") {
@@ -402,7 +402,8 @@ namespace AutoCopier {
                 
             }
             else {
-                FolderBrowserDialog1.SelectedPath = System.IO.Directory.GetParent(parentForm.LastDestinationFolder).ToString();
+                // A drive root has no parent: the dialog then opens on the root itself.
+                FolderBrowserDialog1.SelectedPath = System.IO.Directory.GetParent(parentForm.LastDestinationFolder)?.ToString() ?? parentForm.LastDestinationFolder;
             }
 
             FolderBrowserDialog1.Description = "Select the DESTINATION folder";
@@ -476,7 +477,10 @@ namespace AutoCopier {
                 // value.
                 TVDBID = (int)parentForm.tvManager.SelectedSeries.Id;
                 txtTVDBID.Text = parentForm.tvManager.SelectedSeries.Id.ToString();
-                this.SetBannerImage(parentForm.tvManager.SelectedSeries.PosterBanners[0]);
+                // The poster shown so far gives way to the linked series' poster, if it has one.
+                this.pbPoster.Image = null;
+                if (parentForm.tvManager.SelectedSeries.PosterBanners.Count > 0)
+                    this.SetBannerImage(parentForm.tvManager.SelectedSeries.PosterBanners[0]);
             }
             else {
                 MessageBox.Show("TV Show " + txtName.Text.Replace(".", " ") + " not found.  Please check the Rule name.");
@@ -495,8 +499,8 @@ namespace AutoCopier {
         private void DoBannerLoad(object _param) {
             if (!parentForm.frmSettings.cbUseTVDB.Checked) return; 
          
-            // Once any poster is shown, later loads stop here, so the first image applied stays
-            // for the life of the form.
+            // Once any poster is shown, later loads stop here, so the image applied stays until
+            // findTVSeries links a series again.
             if (pbPoster.Image != null) return;
             try {
                 TvdbLib.Data.TvdbBanner banner = (TvdbLib.Data.TvdbBanner)_param;
@@ -557,9 +561,10 @@ namespace AutoCopier {
         private void SetImageThreadSafe(Image _image) {
             if (!this.InvokeRequired) {
                 try {
-                    // This method takes ownership of _image. It is drawn into a new bitmap sized
-                    // to pbPoster and then disposed, so the caller must not use it afterwards.
-                    using (Image oldImage = _image) {
+                    // _image stays the banner's own (a poster shown again draws it again): it is
+                    // drawn into a new bitmap sized to pbPoster. null, as a load starts, draws
+                    // nothing.
+                    if (_image != null) {
                         Bitmap newImage = new Bitmap(this.pbPoster.Width, this.pbPoster.Height);
                         using (Graphics g = Graphics.FromImage(newImage)) {
                             g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
@@ -584,6 +589,9 @@ namespace AutoCopier {
                     if (_visible) {
                         // A red back colour marks a download in progress.
                         this.pbPoster.BackColor = Color.Red;
+                    }
+                    else {
+                        this.pbPoster.BackColor = SystemColors.InactiveCaption;
                     }
                 }
                 catch (Exception x) {

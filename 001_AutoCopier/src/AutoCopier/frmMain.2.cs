@@ -558,7 +558,7 @@ namespace AutoCopier
                             string vPosition = dr["Value"].ToString();   //{X=X,Y=Y}
                             // Clean up - remove the brackets etc and make into an array
                             string[] vPositions = System.Text.RegularExpressions.Regex.Replace(vPosition, @"[\{\}a-zA-Z=]", "").Split(',');
-                            Point vPoint = new Point(int.Parse("0" + vPositions[0]), int.Parse("0" + vPositions[1]));
+                            Point vPoint = new Point(int.Parse(vPositions[0]), int.Parse(vPositions[1]));
 
                             // Only a position with both coordinates above zero is restored;
                             // anything else, such as a window left partly off screen to the left,
@@ -742,6 +742,7 @@ namespace AutoCopier
                     {
                         addActivityText("Copying " + f.Filename + "...");
 
+                        bool vCopied = false;
                         try
                         {
                             cancelCurrentCopy = false;
@@ -755,6 +756,7 @@ namespace AutoCopier
 
                             sw.Start();
                             copier.Copy(f.FullPath, f.DestinationLocation + vPrefix + f.Filename, false);
+                            vCopied = true;
 
                             progressBar1.Maximum = vMax;
                             progressBar1.Value = vValue;
@@ -772,10 +774,10 @@ namespace AutoCopier
                         {
                             addActivityText("Done" + System.Environment.NewLine);
 
-                            // Success is judged by the destination file existing after the copy;
-                            // only then is the source deleted, for move rules, and the move
-                            // counted.
-                            if (System.IO.File.Exists(f.DestinationLocation + vPrefix + f.Filename))
+                            // Success is judged by the copy completing and the destination file
+                            // existing after it; only then is the source deleted, for move rules,
+                            // and the move counted.
+                            if (vCopied && System.IO.File.Exists(f.DestinationLocation + vPrefix + f.Filename))
                             {
                                 addActivityText("File copied SUCCESS." + System.Environment.NewLine);
 
@@ -1118,7 +1120,7 @@ namespace AutoCopier
             lstRules.Enabled = !vShow;
             lstRuleContents.Enabled = !vShow;
 
-            Location = new Point(179, 125);
+            pnlWorking.Location = new Point(179, 125);
 
             if (vMoveProcess == CS.Move)
             {
@@ -1148,8 +1150,8 @@ namespace AutoCopier
                 CurrentCopyState = CS.None;
             }
 
-            // Centres the working panel using the settings form's size as the panel's size.
-            pnlWorking.Location = new Point((this.Width / 2) - (frmSettings.Width / 2), (this.Height / 2) - (frmSettings.Height / 2));
+            // Centres the working panel in the window.
+            pnlWorking.Location = new Point((this.Width / 2) - (pnlWorking.Width / 2), (this.Height / 2) - (pnlWorking.Height / 2));
         }
 
         private void showWorking(bool vShow, CopyState vMoveProcess)

@@ -210,6 +210,15 @@ namespace AutoCopier
             }
             #endregion
 
+            // While the working panel or the tips are shown CheckProcessFiles does nothing, so a
+            // finished file not yet moved is left for a later tick, which meets its finish again.
+            if ((this.frmTips.Visible || pnlWorking.Visible)
+                && metaInfoCurrent.Finished != VLCMetaInfo.nullDate && metaInfoCurrent.Moved == false)
+            {
+                metaInfoCurrent = metaInfoPrevious;
+                return;
+            }
+
             #region Normal Finish
             if (metaInfoCurrent.Filename.ToUpper() == metaInfoPrevious.Filename.ToUpper()
                 && metaInfoCurrent.Started != VLCMetaInfo.nullDate
@@ -464,6 +473,7 @@ namespace AutoCopier
         private bool doCopy(string vSourceFilePath, string vDestinationFilePath, bool vCopyOnly, bool vReplaceExisting, bool vIsMoveProcess)
         {
             bool vReturn = false;
+            bool vCopied = false;
             try
             {
                 try
@@ -500,9 +510,10 @@ namespace AutoCopier
                     #region Backup Copy
                     this.addActivityText("Copying " + vSourceFilePath + "...");
                     this.lblWorkingDetails.Text = "Copying " + vSourceFilePath;
-                    // Errors from the copy are caught below and shown, and the method then carries
-                    // on and checks whether the destination exists.
+                    // Errors from the copy are caught below and shown; the copy then counts as not
+                    // done, whatever part of the destination exists.
                     copier.Copy(vSourceFilePath, vDestinationFilePath, vIsMoveProcess);
+                    vCopied = true;
                     #endregion
                 }
                 catch (Exception ex)
@@ -519,7 +530,7 @@ namespace AutoCopier
                     this.addActivityText("Done" + Environment.NewLine);
                     #region Delete Source (Moving)
                     //If we did really copy it....delete the source
-                    if (System.IO.File.Exists(vDestinationFilePath))
+                    if (vCopied && System.IO.File.Exists(vDestinationFilePath))
                     {
                         this.addActivityText("File copied SUCCESS." + Environment.NewLine);
                         try
@@ -537,8 +548,7 @@ namespace AutoCopier
                         {
                             MessageBox.Show("Error Deleting SOURCE file (After copy is complete): " + exX.Message, "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                         }
-                        // Counted whenever the destination exists, whether it was copied only or
-                        // moved.
+                        // Counted whenever the copy completed, whether it was copied only or moved.
                         this.FilesMoved++;
                     }
                     #endregion
@@ -569,9 +579,9 @@ namespace AutoCopier
                 {
                     addActivityText("Found file to move: " + vItem.Filename);
                 }
-                // Comparison is by file name only; when the watched file is among those moved it
+                // The metainfo holds the full path; when the watched file is among those moved it
                 // is marked Moved.
-                if (metaInfoCurrent.Filename == vItem.Filename)
+                if (metaInfoCurrent.Filename == vItem.FullPath)
                 {
                     metaInfoCurrent.Moved = true;
                 }
@@ -601,7 +611,7 @@ namespace AutoCopier
 
             foreach (FoundFile vItem in this.FilesToDelete)
             {
-                if (metaInfoCurrent.Filename == vItem.Filename)
+                if (metaInfoCurrent.Filename == vItem.FullPath)
                 {
                     metaInfoCurrent.Moved = true;
                 }
@@ -1054,6 +1064,11 @@ namespace AutoCopier
                     {
                         this.pbBanner.BackColor = Color.Red;
                     }
+                    else
+                    {
+                        // Back to the colour of the panel it sits on.
+                        this.pbBanner.BackColor = Color.Empty;
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -1077,8 +1092,9 @@ namespace AutoCopier
             
             if (tvManager.SelectedSeries != null)
             {
-                // Takes the first poster banner and throws if the series has none.
-                this.SetBannerImage(tvManager.SelectedSeries.PosterBanners[0]);
+                // Takes the first poster banner; a series with none shows no banner.
+                if (tvManager.SelectedSeries.PosterBanners.Count > 0)
+                    this.SetBannerImage(tvManager.SelectedSeries.PosterBanners[0]);
                 
 
                 lblContentsTitle.Text = tvManager.SelectedSeries.SeriesName;

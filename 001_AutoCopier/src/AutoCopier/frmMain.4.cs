@@ -136,24 +136,14 @@ namespace AutoCopier
                     GetEpisodeDetails(foundRule.TVDBId, int.Parse("0" + i.Season), int.Parse("0" + i.Episode), out  title, out description, out  rating, out firstAired);
                     pbBanner.InitialImage = null;
 
-                    // Episode names come from the selected series, not the rule's TVDBId, so a
-                    // different series being selected can give no match.
-                    if (tvManager.SelectedSeries!=null)
+                    // Episode names come from the rule's own series (its TVDBId, looked up above),
+                    // whichever series is selected.
+                    if (title != string.Empty)
                     {
-                        foreach (TvdbLib.Data.TvdbEpisode e in tvManager.SelectedSeries.Episodes)
+                        name = String.Format("S{0}E{1} - {2}", int.Parse("0" + i.Season).ToString("D2"),int.Parse("0" + i.Episode).ToString("D2") , title);
+                        if (vShowTitle)
                         {
-                            if ((e.SeasonNumber == int.Parse("0" + i.Season))
-                                && (e.EpisodeNumber == int.Parse("0" + i.Episode))
-                               )
-                            {
-                                name = String.Format("S{0}E{1} - {2}", int.Parse("0" + i.Season).ToString("D2"),int.Parse("0" + i.Episode).ToString("D2") , e.EpisodeName);
-                                if (!vShowTitle)
-                                {
-                                    break;
-                                }
-                                name = i.Title + " " + name;
-                                break;
-                            }
+                            name = i.Title + " " + name;
                         }
                     }
                 }
@@ -239,10 +229,9 @@ namespace AutoCopier
                     {
                         break;
                     }
-                    // Equality holds only when Directory is the sole attribute; a hidden,
-                    // read-only or otherwise flagged folder goes to the file branch and is not
-                    // searched.
-                    if (i.Attributes == FileAttributes.Directory)
+                    // Any folder is searched, whatever other attributes (hidden, read-only...) it
+                    // has.
+                    if ((i.Attributes & FileAttributes.Directory) == FileAttributes.Directory)
                     {
                         // Keeps the form responsive during a long walk; it also lets UI events,
                         // including a cancel, run in the middle of the search. On the contents
@@ -294,7 +283,7 @@ namespace AutoCopier
                                     }
                                     
                                     //Do sub folder creation
-                                    if (vRule.SeasonSubFolder && ff.FullPath != string.Empty)
+                                    if (vRule.SeasonSubFolder && ff.FullPath != string.Empty && ff.TVFileInfo.Season != string.Empty)
                                     {
                                         // DestinationLocation is expected to end in a folder
                                         // separator; without one, "Season N" is joined straight
@@ -353,13 +342,14 @@ namespace AutoCopier
                 int check = lstRuleContents.Items.Count;
                 HistoryItem watched = new HistoryItem();
                 watched.WatchResult = HistoryItem.ResultWatch.Finished;
+                int start = Numeric.RandomNumber(0, lstRuleContents.Items.Count);
                 // Starts as Finished so the loop body runs at least once.
                 while (watched.WatchResult == HistoryItem.ResultWatch.Finished)
                 {
-                    rnd = Numeric.RandomNumber(0, lstRuleContents.Items.Count);
+                    // Each item is tried once, going on from a random one, so an unwatched item
+                    // is always found when there is one.
+                    rnd = (start + check) % lstRuleContents.Items.Count;
                     watched = this.FindHistoryEntry(lstRuleContents.Items[rnd].ToolTipText, HistoryItem.ResultWatch.Finished);
-                    // Picks are random with replacement, so after Count tries an unwatched item
-                    // can still be missed and the "no unwatched items" message can appear wrongly.
                     check--;
                     if (check == 0)
                     {
@@ -610,7 +600,14 @@ namespace AutoCopier
             newFilename = Microsoft.VisualBasic.Interaction.InputBox("Enter the new Filename: ", "Rename File", Path.GetFileName(this.lstRuleContents.SelectedItems[0].ToolTipText.ToString()),-1,-1);
             if (newFilename!=string.Empty)
             {
-                File.Move(lstRuleContents.SelectedItems[0].ToolTipText, Path.GetDirectoryName(this.lstRuleContents.SelectedItems[0].ToolTipText.ToString()) + "\\" + newFilename);
+                try
+                {
+                    File.Move(lstRuleContents.SelectedItems[0].ToolTipText, Path.GetDirectoryName(this.lstRuleContents.SelectedItems[0].ToolTipText.ToString()) + "\\" + newFilename);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("Error renaming file: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                }
                 this.SetContentsView();
             }
         }
@@ -655,17 +652,17 @@ namespace AutoCopier
         }
         private void checkForUpdate(bool vShowWhenOkay)
         {
-            int myTotal = int.Parse("0" + this.GetType().Assembly.GetName().Version.ToString().Replace(".", ""));
-            int currentTotal = 0;
+            Version myTotal = this.GetType().Assembly.GetName().Version;
+            Version currentTotal = null;
             string currentVersion = string.Empty;
             string currentDescription = string.Empty;
             try
             {
                 currentVersion = GetLatestVersionNumber();
                 currentDescription = this.GetLatestChanges();
-                // The "0" prefix makes an empty reply parse as 0, so with no data the remote total
-                // stays 0 and this build counts as newer.
-                currentTotal = int.Parse("0" + currentVersion.Replace(".", ""));
+                // Compared part by part, so 1.0.0.10 is above 1.0.0.9; a reply that is no version
+                // is reported as an error below.
+                currentTotal = new Version(currentVersion.Trim());
             }
             catch(Exception ex)
             {

@@ -33,31 +33,31 @@ namespace AutoCopier
             // whatever width column 1 leaves.
             lstRuleContents.Columns.Add("File", "File", 245);
             lstRuleContents.Columns.Add("Viewed", "Viewed", 115);
-            History.OfType<HistoryItem>().OrderBy(r => r.Started);
+            var vSorted = History.OfType<HistoryItem>().OrderBy(r => r.Started).ToList();
             string[] rows = new string[2];
 
-                for (int i = 0; i < History.Count; i++)
+                for (int i = 0; i < vSorted.Count; i++)
                 {
 
-                    rows[0] = GetNameFromFilename(History[i].FullPath, true);
+                    rows[0] = GetNameFromFilename(vSorted[i].FullPath, true);
                     rows[1] = string.Empty;
                     // set colours
                     var tempColour = Color.PowderBlue;
                     var forecolour = Color.Black;
                     // Only finished entries with a recorded play time other than nullSeconds are
                     // listed.
-                    if (History[i].WatchResult == HistoryItem.ResultWatch.Finished && History[i].PlayedTimeSeconds != nullSeconds)
+                    if (vSorted[i].WatchResult == HistoryItem.ResultWatch.Finished && vSorted[i].PlayedTimeSeconds != nullSeconds)
                     {
                         // Only entries started within the last seven days are listed. If it is now
                         // noon on the 10th, an entry started before noon on the 3rd is left out.
-                        if (History[i].Started > System.DateTime.Now.AddDays(-7))
+                        if (vSorted[i].Started > System.DateTime.Now.AddDays(-7))
                         {
                             // last 7 days
                             forecolour = Color.Gray;
                             tempColour = Color.White;
-                            rows[1] = History[i].Started.ToShortDateString() + " " + History[i].Started.ToShortTimeString();
+                            rows[1] = vSorted[i].Started.ToShortDateString() + " " + vSorted[i].Started.ToShortTimeString();
                             ListViewItem lvi = new ListViewItem(rows);
-                            lvi.ToolTipText = History[i].FullPath;
+                            lvi.ToolTipText = vSorted[i].FullPath;
                             lvi.BackColor = tempColour;
                             lvi.ForeColor = forecolour;
                             lstRuleContents.Items.Add(lvi);
@@ -192,11 +192,17 @@ namespace AutoCopier
         {
             // At 270 degrees the gradient runs upward, so the bottom colour starts at the bottom
             // edge of the header.
-            LinearGradientBrush LGBrush = new LinearGradientBrush(e.Bounds, skin.ColourColumnHeaderBottom, skin.ColourColumnHeaderTop, 270F);
-            e.Graphics.FillRectangle(LGBrush, e.Bounds);
+            using (LinearGradientBrush LGBrush = new LinearGradientBrush(e.Bounds, skin.ColourColumnHeaderBottom, skin.ColourColumnHeaderTop, 270F))
+            {
+                e.Graphics.FillRectangle(LGBrush, e.Bounds);
+            }
             // The header font follows the DPI-based size, so header text scales with the rest of
             // the controls.
-            e.Graphics.DrawString(e.Header.Text, new Font(lstRules.Font.FontFamily.Name, getFontSize(GetDPI())), new SolidBrush(skin.ColourColumnHeaderText), e.Bounds);
+            using (Font vFont = new Font(lstRules.Font.FontFamily.Name, getFontSize(GetDPI())))
+            using (SolidBrush vBrush = new SolidBrush(skin.ColourColumnHeaderText))
+            {
+                e.Graphics.DrawString(e.Header.Text, vFont, vBrush, e.Bounds);
+            }
         }
         private void lstRules_DrawItem(object sender, DrawListViewItemEventArgs e)
         {

@@ -9,9 +9,9 @@ namespace Talranex {
         /// "AutoCopierLog" + date + ".txt", so one file is kept per day.
         /// </summary>
         public static string  LogFilePrefix = "AutoCopierLog";
-        public static string  logFormatFull = "yyyy-MM-dd hh:mm:ss";
+        public static string  logFormatFull = "yyyy-MM-dd HH:mm:ss";
         public static string  logFormatShort = "yyyy-MM-dd";
-        public static string  timeFormatShort = "hh:mm:ss";
+        public static string  timeFormatShort = "HH:mm:ss";
 
         private DateTime      logDateTime;
         private string        logPath;

@@ -10,12 +10,12 @@ namespace Talranex
     {
         public static string LogFilePrefix = "VLCLauncherLog_";
         /// <summary>
-        /// "hh" is the 12-hour clock with no AM/PM marker, so a morning entry and an evening entry
-        /// with the same time look identical.
+        /// "HH" is the 24-hour clock, so a morning entry and an evening entry with the same time
+        /// tell apart.
         /// </summary>
-        public static string logFormatFull = "yyyy-MM-dd hh:mm:ss";
+        public static string logFormatFull = "yyyy-MM-dd HH:mm:ss";
         public static string logFormatShort = "yyyy-MM-dd";
-        public static string timeFormatShort = "hh:mm:ss";
+        public static string timeFormatShort = "HH:mm:ss";
 
         private DateTime logDateTime;
         private string logPath;

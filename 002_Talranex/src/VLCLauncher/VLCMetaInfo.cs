@@ -167,7 +167,7 @@ namespace VLCLauncher
         public static float GetDuration(string fileName)
         {
             DirectShowLib.DES.IMediaDet mediaDet = (DirectShowLib.DES.IMediaDet)new DirectShowLib.DES.MediaDet();
-            Guid mediaType;
+            Guid mediaType = Guid.Empty;
 
             int hr = 0;
             DsError.ThrowExceptionForHR(mediaDet.put_Filename(fileName));
@@ -188,11 +188,15 @@ namespace VLCLauncher
             // The frame rate, frame width and frame height are read but do not affect the result.
             mediaDet.get_FrameRate(out numerator);
             AMMediaType mediaStreamType = new AMMediaType();
-            mediaDet.get_StreamMediaType(mediaStreamType);
-            // Assumes a VideoInfoHeader format block. The struct is copied out before
-            // FreeAMMediaType releases the native memory.
-            VideoInfoHeader header = (VideoInfoHeader)Marshal.PtrToStructure(mediaStreamType.formatPtr, typeof(VideoInfoHeader));
-            DsUtils.FreeAMMediaType(mediaStreamType);
+            VideoInfoHeader header = new VideoInfoHeader();
+            // Only a video stream has a VideoInfoHeader format block. The struct is copied out
+            // before FreeAMMediaType releases the native memory.
+            if (mediaType == MediaType.Video)
+            {
+                mediaDet.get_StreamMediaType(mediaStreamType);
+                header = (VideoInfoHeader)Marshal.PtrToStructure(mediaStreamType.formatPtr, typeof(VideoInfoHeader));
+                DsUtils.FreeAMMediaType(mediaStreamType);
+            }
             int frameWidth = header.BmiHeader.Width;
             int frameHeight = header.BmiHeader.Height;
             double mediaLength;
