@@ -479,8 +479,9 @@ namespace AutoCopier {
                 txtTVDBID.Text = parentForm.tvManager.SelectedSeries.Id.ToString();
                 // The poster shown so far gives way to the linked series' poster, if it has one.
                 this.pbPoster.Image = null;
-                if (parentForm.tvManager.SelectedSeries.PosterBanners.Count > 0)
+                if (parentForm.tvManager.SelectedSeries.PosterBanners.Count > 0) {
                     this.SetBannerImage(parentForm.tvManager.SelectedSeries.PosterBanners[0]);
+                }
             }
             else {
                 MessageBox.Show("TV Show " + txtName.Text.Replace(".", " ") + " not found.  Please check the Rule name.");

@@ -1094,7 +1094,9 @@ namespace AutoCopier
             {
                 // Takes the first poster banner; a series with none shows no banner.
                 if (tvManager.SelectedSeries.PosterBanners.Count > 0)
+                {
                     this.SetBannerImage(tvManager.SelectedSeries.PosterBanners[0]);
+                }
                 
 
                 lblContentsTitle.Text = tvManager.SelectedSeries.SeriesName;
