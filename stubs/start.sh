@@ -2,7 +2,7 @@
 # The start on Linux (Mono): sets up plain stand-ins for the Windows pieces AutoCopier and its VLC launcher
 # use (VLC, the shell's "open" and explorer.exe, the HKCU Run key, the .NET 3.5 folder, the update server),
 # then runs
-#   stubs/start.sh                     AutoCopier (001_AutoCopier/bin/Debug/net48/AutoCopier.exe)
+#   stubs/start.sh                     AutoCopier (AutoCopier/bin/Debug/net48/AutoCopier.exe)
 #   stubs/start.sh launcher <file>     the VLC launcher on a media file
 #   stubs/start.sh test [args]         the tests (dotnet test AutoCopier.slnx, which builds) on $DISPLAY, else an Xvfb
 # after `dotnet build AutoCopier.slnx`. Generated files go to ~/.cache/autocopier-run.
@@ -28,7 +28,7 @@ printf '<values>\n<value name="DisplayName"\ntype="string">VLC media player</val
 
 if [ "$1" = launcher ]; then
     shift
-    exec mono "$repo/002_Talranex/bin/Debug/net48/VLCLauncher.exe" "$@"
+    exec mono "$repo/VLCLauncher/bin/Debug/net48/VLCLauncher.exe" "$@"
 fi
 
 # The HKCU Run key (empty) and C:\Windows\Microsoft.NET\Framework\v3.5, relative to the working folder.
@@ -58,4 +58,4 @@ if [ -z "$DISPLAY" ]; then
 fi
 
 cd "$run"
-exec mono "$repo/001_AutoCopier/bin/Debug/net48/AutoCopier.exe" "$@"
+exec mono "$repo/AutoCopier/bin/Debug/net48/AutoCopier.exe" "$@"
