@@ -84,7 +84,7 @@ namespace AutoCopier
 			string vLastSourceFolder,
 			string vLastDestinationFolder,
 			bool vActivityVisible,
-			bool vShowTipOnStartip,
+			bool vShowTipOnStartup,
 			bool vVLCInstalled,
 			int vStartupDelaySeconds,
 			bool vStartMinimized,
@@ -203,7 +203,7 @@ namespace AutoCopier
 				config.Rows.Add("ActivityVisible", "NO");
 			}
 
-			if (vShowTipOnStartip == true)
+			if (vShowTipOnStartup == true)
 			{
 				config.Rows.Add("ShowTipOnStartup", "YES");
 			}
@@ -653,7 +653,7 @@ namespace AutoCopier
 			return true;
 		}
 
-		public static void LoadRuleToForm(frmMain vParentForm, ListView vListBox, ref ArrayList vAutoCopyItems, string vStatus)
+		public static void LoadRuleToForm(frmMain vParentForm, ListView vListView, ref ArrayList vAutoCopyItems, string vStatus)
 		{
 			string currentName = string.Empty;
 			string tempName = string.Empty;
@@ -661,14 +661,14 @@ namespace AutoCopier
 
 			// Only the first selected row is used. Its first column is matched against rule names
 			// without regard to case, and the first rule that matches is opened.
-			if (vListBox.SelectedItems.Count > 0)
+			if (vListView.SelectedItems.Count > 0)
 			{
 				
 				AutoCopyItem itm = new AutoCopyItem();
 				for (int i = 0; i < vAutoCopyItems.Count; i++)
 				{
 					currentName = ((AutoCopyItem)vAutoCopyItems[i]).Name.ToString();
-					tempName = vListBox.SelectedItems[0].SubItems[0].Text.ToString();
+					tempName = vListView.SelectedItems[0].SubItems[0].Text.ToString();
 
 					if (currentName.ToUpper() == tempName.ToUpper())
 					{

@@ -34,7 +34,7 @@ namespace AutoCopier
                 this.RecursiveSearch(vRule.DestinationLocation, ref FilesToShow, (ArrayList)FileFunctions.MediaFileTypes, frmSettings.chkUseLogFile.Checked, vRule, frmSettings.chkCaseSensitive.Checked, ref progressBar1, false, ref count);
             }            
 
-            g();
+            raiseWorkerThreadComplete();
         }
         public void ShowFiles()
         {
@@ -254,7 +254,7 @@ namespace AutoCopier
                             {
                                 // The count is passed before it is incremented, so the first match
                                 // reports 0.
-                                f(vCount);
+                                raiseWorkerThreadChange(vCount);
                             }
                             catch (ThreadAbortException)
                             {
@@ -652,8 +652,8 @@ namespace AutoCopier
         }
         private void checkForUpdate(bool vShowWhenOkay)
         {
-            Version myTotal = this.GetType().Assembly.GetName().Version;
-            Version currentTotal = null;
+            Version myVersion = this.GetType().Assembly.GetName().Version;
+            Version latestVersion = null;
             string currentVersion = string.Empty;
             string currentDescription = string.Empty;
             try
@@ -662,14 +662,14 @@ namespace AutoCopier
                 currentDescription = this.GetLatestChanges();
                 // Compared part by part, so 1.0.0.10 is above 1.0.0.9; a reply that is no version
                 // is reported as an error below.
-                currentTotal = new Version(currentVersion.Trim());
+                latestVersion = new Version(currentVersion.Trim());
             }
             catch(Exception ex)
             {
                  MessageBox.Show("Error getting version info from the internet.  Check your internet connection.\n\nError: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                  return;
             }
-            if (currentTotal > myTotal)
+            if (latestVersion > myVersion)
             {
                 DialogResult dr = MessageBox.Show("Newer version available.\n\nWould you like visit the website for AutoCopier?\n\nRecent Changes:\n\n" + currentDescription, "New Version Available", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (dr == DialogResult.Yes)
@@ -677,7 +677,7 @@ namespace AutoCopier
                     frmAbout.OpenAppURL();
                 }
             }
-            else if (currentTotal < myTotal)
+            else if (latestVersion < myVersion)
             {
                 if (vShowWhenOkay)
                 {

@@ -11,7 +11,6 @@ using System.IO;
 using TvdbLib;
 using TvdbLib.Data;
 
-using CS = AutoCopier.frmMain.CopyState;
 using DT = DrumTutor.Common;
 
 namespace AutoCopier
@@ -1032,14 +1031,14 @@ namespace AutoCopier
 
             if (vTestOnly)
             {
-                showWorking(true, CS.Test);
+                showWorking(true, CopyState.Test);
 
                 addActivityText("************* Testing Process ****************************" + System.Environment.NewLine);
                 addActivityText("**Note: NO files will be copied." + System.Environment.NewLine);
             }
             else
             {
-                showWorking(true, CS.Test);
+                showWorking(true, CopyState.Test);
 
                 addActivityText("************* Processing Rules ****************************" + System.Environment.NewLine);
             }
@@ -1076,7 +1075,7 @@ namespace AutoCopier
             }
             else // Copying (not testing only so copy any found
             {
-                 showWorking(true, CS.Copy);
+                 showWorking(true, CopyState.Copy);
 
                 processFilesFound();
 
@@ -1086,7 +1085,7 @@ namespace AutoCopier
             cancelCurrentCopy = false;
 
             // The run's panel is hidden before the contents search, which shows its own until it ends.
-            showWorking(false, CS.None);
+            showWorking(false, CopyState.None);
 
             // Update Contents (none when the run was cancelled to quit)
             if (!quitAfterCancel)
@@ -1122,32 +1121,32 @@ namespace AutoCopier
 
             pnlWorking.Location = new Point(179, 125);
 
-            if (vMoveProcess == CS.Move)
+            if (vMoveProcess == CopyState.Move)
             {
-                CurrentCopyState = CS.Move;
+                CurrentCopyState = CopyState.Move;
                 lblBytes.Visible = true;
             }
-            else if (vMoveProcess == CS.Copy)
+            else if (vMoveProcess == CopyState.Copy)
             {
-                CurrentCopyState = CS.Copy;
+                CurrentCopyState = CopyState.Copy;
                 lblBytes.Visible = true;
             }
-            else if (vMoveProcess == CS.Test)
+            else if (vMoveProcess == CopyState.Test)
             {
-                CurrentCopyState = CS.Test;
+                CurrentCopyState = CopyState.Test;
                 lblBytes.Visible = false;
             }
 
             else
             {
-                CurrentCopyState = CS.None;
+                CurrentCopyState = CopyState.None;
                 lblBytes.Visible = false;
             }
 
             // Hiding the working panel always clears the copy state, whatever state was passed.
             if (vShow == false)
             {
-                CurrentCopyState = CS.None;
+                CurrentCopyState = CopyState.None;
             }
 
             // Centres the working panel in the window.

@@ -65,11 +65,11 @@ namespace AutoCopier
         {
 
             this.TimeToNextCheck--;
-            int nt = this.TimeToNextCheck;
+            int vSeconds = this.TimeToNextCheck;
 
 
             // Seconds shown as hh:mm:ss; example: 3,725 gives 01:02:05.
-            this.frmSettings.lblTimeToNextCheck.Text = String.Format("{0:00}:{1:00}:{2:00}", nt / 3600, (nt / 60) % 60, nt % 60);
+            this.frmSettings.lblTimeToNextCheck.Text = String.Format("{0:00}:{1:00}:{2:00}", vSeconds / 3600, (vSeconds / 60) % 60, vSeconds % 60);
 
 
             // StartupProcessRun makes the startup processing run only once, after the startup

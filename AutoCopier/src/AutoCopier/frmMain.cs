@@ -309,13 +309,13 @@ namespace AutoCopier
         /// <summary>
         /// Raised by the recursive search for each file found, and when it has finished.
         /// </summary>
-        void f(int vCount)
+        void raiseWorkerThreadChange(int vCount)
         {
             if (OnWorkerThreadChange != null)
                 OnWorkerThreadChange(vCount);
         }
 
-        void g()
+        void raiseWorkerThreadComplete()
         {
             if (OnWorkerThreadComplete != null)
                 OnWorkerThreadComplete();

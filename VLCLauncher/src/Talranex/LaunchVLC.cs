@@ -92,10 +92,10 @@ namespace Talranex
                                 + vlcPath + "\"" + fullArg + "\"",true);
                 WriteInfo(vInfo);
             }
-            catch (Exception jkl)
+            catch (Exception ex)
             {
                 logger.WriteLog("Exception: " 
-                                + jkl.Message 
+                                + ex.Message 
                                 + " File: " + fullArg
                                 + Environment.NewLine 
                                 + "VLC Path: "
@@ -142,16 +142,16 @@ namespace Talranex
             key = key.OpenSubKey(@"SOFTWARE\Wow6432Node\Microsoft\Windows\CurrentVersion\Uninstall\");
 
             // Throws if the Wow6432Node uninstall key does not exist.
-            String[] sa = key.GetSubKeyNames();
-            foreach (String s in sa)
+            String[] subKeyNames = key.GetSubKeyNames();
+            foreach (String s in subKeyNames)
             {
                 key = Microsoft.Win32.Registry.LocalMachine;
                 key = key.OpenSubKey(@"SOFTWARE\Wow6432Node\Microsoft\Windows\CurrentVersion\Uninstall\" + s);
-                Object oo = key.GetValue("DisplayName");
-                if (oo != null && oo.ToString().Contains(AppName))
+                Object value = key.GetValue("DisplayName");
+                if (value != null && value.ToString().Contains(AppName))
                 {
-                    oo = key.GetValue("DisplayIcon");
-                    return oo.ToString();
+                    value = key.GetValue("DisplayIcon");
+                    return value.ToString();
                 }
             }
             return string.Empty;

@@ -169,15 +169,15 @@ namespace VLCLauncher
             DirectShowLib.DES.IMediaDet mediaDet = (DirectShowLib.DES.IMediaDet)new DirectShowLib.DES.MediaDet();
             Guid mediaType = Guid.Empty;
 
-            int hr = 0;
+            int streamIndex = 0;
             DsError.ThrowExceptionForHR(mediaDet.put_Filename(fileName));
 
             // Walks stream indexes until a video stream is found. If none is found within 1000
             // tries, the last stream index probed stays current.
-            for (hr = 0; hr < 1000; hr ++)
+            for (streamIndex = 0; streamIndex < 1000; streamIndex ++)
             {
                 mediaType = Guid.Empty;
-                mediaDet.put_CurrentStream(hr);
+                mediaDet.put_CurrentStream(streamIndex);
                 mediaDet.get_StreamType(out mediaType);
                 if (mediaType == MediaType.Video)
                 {
