@@ -149,9 +149,7 @@ namespace AutoCopier
 			config.Columns.Add("Setting", Type.GetType("System.String"));
 			config.Columns.Add("Value", Type.GetType("System.String"));
 
-			DataRowCollection dr = config.Rows;
-
-			dr.Add("Timer", vTimer.ToString());
+			config.Rows.Add("Timer", vTimer.ToString());
 			config.Rows.Add("LastSourceFolder", vLastSourceFolder);
 			config.Rows.Add("LastDestinationFolder", vLastDestinationFolder);
 			config.Rows.Add("LastRuleSelected", vLastRuleSelected);
@@ -274,11 +272,8 @@ namespace AutoCopier
 			// back into a point.
 			config.Rows.Add("MainFormPosition", vMainFormPosition.ToString());
 
-			DataRowCollection ddr = config.Rows;
-			ddr.Add("MainFormWidth", vMainFormWidth);
-
-			DataRowCollection dddr = config.Rows;
-			dddr.Add("MainFormHeight", vMainFormHeight);
+			config.Rows.Add("MainFormWidth", vMainFormWidth);
+			config.Rows.Add("MainFormHeight", vMainFormHeight);
 
 			ds.Tables.Add(config);
 
@@ -351,12 +346,12 @@ namespace AutoCopier
 					// Action and WatchResult are stored as enum member names. The switches in
 					// LoadDSToArray match these exact strings, so renaming an enum member makes
 					// older entries load as None.
-					Action = ((HistoryItem.HistoryAction)vHistoryList[i].Action).ToString();
+					Action = vHistoryList[i].Action.ToString();
 					Started = vHistoryList[i].Started;
 					FullPath = vHistoryList[i].FullPath;
 					AutoCopyItemName = vHistoryList[i].AutoCopyItemName;
 					PlayedTimeSeconds = vHistoryList[i].PlayedTimeSeconds;
-					WatchResult = ((HistoryItem.ResultWatch)vHistoryList[i].WatchResult).ToString();
+					WatchResult = vHistoryList[i].WatchResult.ToString();
 
 					try
 					{
@@ -721,7 +716,6 @@ namespace AutoCopier
 			vItemForm.txtSource.Text = vItem.SourceLocation;
 			vItemForm.txtDestination.Text = vItem.DestinationLocation;
 			vItemForm.Status = vStatus;          
-			vItem.Keywords.Split(",".ToCharArray());
 			// The keyword list is filled from CurrentItem.Keywords, which was just set to
 			// vItem.Keywords.
 			MainFunctions.FillKeywordList(ref vItemForm.lstKeyWords, vItemForm.CurrentItem.Keywords.Split(",".ToCharArray()));

@@ -79,10 +79,10 @@ namespace AutoCopier
             ColourSelectedRowText = Color.FromArgb(255, 255, 255, 255);
             ColourNormalRowText = Color.FromArgb(255, 255, 255, 255);
             ColourNormalRowBackground = Color.FromArgb(255, 60, 76, 202);
-            ColourRowBackFirst = Color.FromArgb(255, 0, 0, 139); ;
+            ColourRowBackFirst = Color.FromArgb(255, 0, 0, 139);
             ColourRowBackAlt = Color.FromArgb(255, 0, 0, 100);
             ColourBorder = Color.FromArgb(255, 75, 75, 75);
-            ColourRowFront = Color.FromArgb(255, 249, 250, 237); ;
+            ColourRowFront = Color.FromArgb(255, 249, 250, 237);
             ColourWatchedFront = Color.FromArgb(255, 229, 230, 217);
             ColourWatchedBack = Color.FromArgb(255, 50, 50, 139);
             ColourWatchingFront = Color.FromArgb(255, 229, 230, 217);

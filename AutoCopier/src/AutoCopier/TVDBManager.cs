@@ -177,10 +177,7 @@ namespace AutoCopier
                 MessageBox.Show(ex.Message);
             }
 
-            if (m_currentSeries != null)
-                return m_currentSeries;
-            else
-                return m_currentSeries;
+            return m_currentSeries;
         }
 
         internal void Clear()

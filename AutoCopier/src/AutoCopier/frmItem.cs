@@ -475,7 +475,7 @@ namespace AutoCopier {
             if (parentForm.tvManager.SelectedSeries != null) {
                 // Both the field and the read-only box get the Id. btnOK_Click saves the box
                 // value.
-                TVDBID = (int)parentForm.tvManager.SelectedSeries.Id;
+                TVDBID = parentForm.tvManager.SelectedSeries.Id;
                 txtTVDBID.Text = parentForm.tvManager.SelectedSeries.Id.ToString();
                 // The poster shown so far gives way to the linked series' poster, if it has one.
                 this.pbPoster.Image = null;

@@ -25,13 +25,13 @@ namespace AutoCopier
             if (((vRule.ShowContentsOf.ToUpper() == "BOTH")
                         || (vRule.ShowContentsOf.ToUpper() == "SOURCE")))
             {
-                this.RecursiveSearch(vRule.SourceLocation, ref FilesToShow, (ArrayList)FileFunctions.MediaFileTypes, frmSettings.chkUseLogFile.Checked, vRule, frmSettings.chkCaseSensitive.Checked, ref progressBar1, false, ref count);
+                this.RecursiveSearch(vRule.SourceLocation, ref FilesToShow, FileFunctions.MediaFileTypes, frmSettings.chkUseLogFile.Checked, vRule, frmSettings.chkCaseSensitive.Checked, ref progressBar1, false, ref count);
             }
 
             if (((vRule.ShowContentsOf.ToUpper() == "BOTH")
                         || (vRule.ShowContentsOf.ToUpper() == "DESTINATION")))
             {
-                this.RecursiveSearch(vRule.DestinationLocation, ref FilesToShow, (ArrayList)FileFunctions.MediaFileTypes, frmSettings.chkUseLogFile.Checked, vRule, frmSettings.chkCaseSensitive.Checked, ref progressBar1, false, ref count);
+                this.RecursiveSearch(vRule.DestinationLocation, ref FilesToShow, FileFunctions.MediaFileTypes, frmSettings.chkUseLogFile.Checked, vRule, frmSettings.chkCaseSensitive.Checked, ref progressBar1, false, ref count);
             }            
 
             raiseWorkerThreadComplete();
@@ -101,8 +101,7 @@ namespace AutoCopier
         }
         private string GetNameFromFilename(string vFullPath, bool vShowTitle)
         {
-            TVFileInfo i = new TVFileInfo();
-            i = TVDetector.Extract(System.IO.Path.GetFileName(vFullPath));
+            TVFileInfo i = TVDetector.Extract(System.IO.Path.GetFileName(vFullPath));
             if (frmSettings.cbUseTVDB.Checked)
             {
                 // The first pass runs on the name as is; only when no season is found is it
@@ -391,8 +390,7 @@ namespace AutoCopier
                 }
 
                 //Update Banner / Description etc.
-                TVFileInfo info = new TVFileInfo();
-                info = TVDetector.Extract(Path.GetFileName(lstRuleContents.SelectedItems[0].ToolTipText.ToString()));
+                TVFileInfo info = TVDetector.Extract(Path.GetFileName(lstRuleContents.SelectedItems[0].ToolTipText.ToString()));
                 if ((info.Season == string.Empty)) //attempt to extract info with a . replacement so we can detect "time.of.your.life.s05e08.720p.hdtv.x264-ctu.mkv"
                 {
                     info = TVDetector.Extract(Path.GetFileName(lstRuleContents.SelectedItems[0].ToolTipText.ToString()).Replace(" ", "."));
@@ -596,8 +594,7 @@ namespace AutoCopier
         }
         private void renameToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
-            string newFilename = string.Empty;
-            newFilename = Microsoft.VisualBasic.Interaction.InputBox("Enter the new Filename: ", "Rename File", Path.GetFileName(this.lstRuleContents.SelectedItems[0].ToolTipText.ToString()),-1,-1);
+            string newFilename = Microsoft.VisualBasic.Interaction.InputBox("Enter the new Filename: ", "Rename File", Path.GetFileName(this.lstRuleContents.SelectedItems[0].ToolTipText.ToString()),-1,-1);
             if (newFilename!=string.Empty)
             {
                 try
@@ -805,8 +802,7 @@ namespace AutoCopier
             HistoryItem existing = new HistoryItem();
             for (int i = 0; i < RecentlyAdded.Count; i++)
             {
-                FoundFile f;
-                f = RecentlyAdded[i];
+                FoundFile f = RecentlyAdded[i];
                 name = f.Filename.ToString();
                 values[0] = GetNameFromFilename(name,true);
                 values[1] = string.Empty;

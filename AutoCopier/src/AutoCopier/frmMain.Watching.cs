@@ -400,11 +400,6 @@ namespace AutoCopier
 
             // Time watched is wall-clock time from start to finish, not play position, so pauses
             // count as watched time.
-            TimeSpan TotalTimeWatched = vItem.Finished.Subtract(vItem.Started);
-            vSecondsWatched = (int)TotalTimeWatched.TotalSeconds;
-            vSecondsWatched = 0;
-            vPercentageWatched = 0;
-            TotalTimeWatched = vItem.Finished.Subtract(vItem.Started);
             vSecondsWatched = (int)vItem.Finished.Subtract(vItem.Started).TotalSeconds;
             // Zero or unknown length leaves the percentage at 0, so the file only counts as
             // watched when the threshold is 0.
@@ -412,7 +407,7 @@ namespace AutoCopier
             {
                 // Example: 1,800 seconds watched of a 2,400-second file gives 75%, which passes a
                 // threshold of 75.
-                vPercentageWatched = ((float)vSecondsWatched / (float)vItem.TotalPlayLengthSeconds) * 100;
+                vPercentageWatched = ((float)vSecondsWatched / vItem.TotalPlayLengthSeconds) * 100;
             }
 
             if (vPercentageWatched >= this.frmSettings.tbPercentageWatched.Value)
@@ -831,7 +826,7 @@ namespace AutoCopier
 
             // Every episode of the selected series is checked against the found files; episodes
             // not yet aired are never reported as missing.
-            foreach (TvdbEpisode vSeriesEpisode in ((TvdbSeriesFields)tvManager.SelectedSeries).Episodes)
+            foreach (TvdbEpisode vSeriesEpisode in tvManager.SelectedSeries.Episodes)
             {
                 vFound = false;
                 foreach (FoundFile vFileItem in FilesToShow)

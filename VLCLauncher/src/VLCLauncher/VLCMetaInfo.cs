@@ -112,22 +112,18 @@ namespace VLCLauncher
         {
             DataSet ds = new System.Data.DataSet();
             DataTable dt = new DataTable();
-            DataTable dt2 = new DataTable();
-
-            VLCMetaInfo vmInfo;
-            vmInfo = vItem;
 
             dt.TableName = "CurrentMetaInfo";    
             dt.Columns.Add("Setting", System.Type.GetType("System.String"));
             dt.Columns.Add("Value", System.Type.GetType("System.String"));
             
-            dt.Rows.Add(new object[] { "Filename", vmInfo.Filename});
+            dt.Rows.Add(new object[] { "Filename", vItem.Filename});
             // The DateTime is stored in a string column, so it is converted with the current
             // culture. GetCurrentMetaInfo parses it back the same way.
-            dt.Rows.Add(new object[] { "Started", vmInfo.Started });
-            dt.Rows.Add(new object[] { "Finished", vmInfo.Finished });
-            dt.Rows.Add(new object[] { "Moved", vmInfo.Moved.ToString()});
-            dt.Rows.Add(new object[] { "TotalPlayLengthSeconds", vmInfo.TotalPlayLengthSeconds.ToString() });
+            dt.Rows.Add(new object[] { "Started", vItem.Started });
+            dt.Rows.Add(new object[] { "Finished", vItem.Finished });
+            dt.Rows.Add(new object[] { "Moved", vItem.Moved.ToString()});
+            dt.Rows.Add(new object[] { "TotalPlayLengthSeconds", vItem.TotalPlayLengthSeconds.ToString() });
 
             ds.Tables.Add(dt);
 
