@@ -979,10 +979,6 @@ namespace AutoCopier
             RecursiveSearch(vRule.SourceLocation, ref FilesToProcess, DT.FileFunctions.MediaFileTypes,
                 frmSettings.chkUseLogFile.Checked, vRule, frmSettings.chkCaseSensitive.Checked, ref progressBar1, false,
                 ref vCount);
-
-            var sortedFiles = from FoundFile r in FilesToShow
-                              orderby r.Filename ascending
-                              select r;
         }
 
         private void ProcessRule(AutoCopyItem vItem, bool vTestOnly)
@@ -1161,11 +1157,10 @@ namespace AutoCopier
 
             if (InvokeRequired)
             {
-                if (act == null)
-                    act = delegate
-                    {
-                        doShowWorking(vShow, vMoveProcess);
-                    };
+                act = delegate
+                {
+                    doShowWorking(vShow, vMoveProcess);
+                };
 
                 BeginInvoke(act);
             }

@@ -572,8 +572,7 @@ namespace AutoCopier
 
         void detectVLC()
         {
-            bool lVLCInstalled = false;
-            this.VLCInstalled = lVLCInstalled;
+            this.VLCInstalled = false;
         }
 
         /// <summary>
