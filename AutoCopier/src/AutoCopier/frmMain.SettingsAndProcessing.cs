@@ -856,15 +856,15 @@ namespace AutoCopier
                         FoundFile vF = new FoundFile();
                         vF.Filename = System.IO.Path.GetFileName(vFileToDelete);
                         vF.FullPath = vFileToDelete;
-                        vF.AutoCopyItemName = ((AutoCopyItem)AutoCopierItems[i]).Name.ToString();
-                        vF.SourceLocation = ((AutoCopyItem)AutoCopierItems[i]).SourceLocation;
-                        vF.DestinationLocation = ((AutoCopyItem)AutoCopierItems[i]).DestinationLocation;
+                        vF.AutoCopyItemName = acItem.Name.ToString();
+                        vF.SourceLocation = acItem.SourceLocation;
+                        vF.DestinationLocation = acItem.DestinationLocation;
 
                         FilesToDelete.Add(vF);
 
                         if (!vSilent)
                         {
-                            addActivityText("**DELETE MATCH FOUND** [Rule: " + ((AutoCopyItem)AutoCopierItems[i]).Name.ToString()
+                            addActivityText("**DELETE MATCH FOUND** [Rule: " + acItem.Name.ToString()
                                 + "] File "
                                 + vFileToDelete + System.Environment.NewLine);
                         }
@@ -909,17 +909,17 @@ namespace AutoCopier
                     {
                         if (!vSilent)
                         {
-                            addActivityText("Checking file to move: " + ((AutoCopyItem)AutoCopierItems[i]).Name);
+                            addActivityText("Checking file to move: " + acItem.Name);
                         }
                         FoundFile vF = new FoundFile();
                         vF.Filename = System.IO.Path.GetFileName(vFileToMove);
                         vF.FullPath = vFileToMove;
-                        vF.AutoCopyItemName = ((AutoCopyItem)AutoCopierItems[i]).Name.ToString();
-                        vF.SourceLocation = ((AutoCopyItem)AutoCopierItems[i]).SourceLocation;
-                        vF.DestinationLocation = ((AutoCopyItem)AutoCopierItems[i]).DestinationLocation;
-                        vF.CopyOnly = ((AutoCopyItem)AutoCopierItems[i]).CopyOnly;
+                        vF.AutoCopyItemName = acItem.Name.ToString();
+                        vF.SourceLocation = acItem.SourceLocation;
+                        vF.DestinationLocation = acItem.DestinationLocation;
+                        vF.CopyOnly = acItem.CopyOnly;
 
-                        if (((AutoCopyItem)AutoCopierItems[i]).DetectTVInfo == true)
+                        if (acItem.DetectTVInfo == true)
                         {
                             vF.TVFileInfo = TVDetector.Extract(vFileToMove);
                             if (vF.TVFileInfo.Season == string.Empty) // as RecursiveSearch: "Show Name S01E03.avi" is read with dots
@@ -927,7 +927,7 @@ namespace AutoCopier
                                 vF.TVFileInfo = TVDetector.Extract(System.IO.Path.GetFileName(vFileToMove).Replace(" ", "."));
                             }
 
-                            if (((AutoCopyItem)AutoCopierItems[i]).SeasonSubFolder == true)
+                            if (acItem.SeasonSubFolder == true)
                             {
                                 if (vF.FullPath != string.Empty)
                                 {
@@ -941,27 +941,27 @@ namespace AutoCopier
                         }
 
                         // Moving TV File, check file looks like TV, otherwise, check keywords
-                        if (((AutoCopyItem)AutoCopierItems[i]).DetectTVInfo == true && 
+                        if (acItem.DetectTVInfo == true && 
                                 (vF.TVFileInfo.Season != string.Empty && vF.TVFileInfo.Episode != string.Empty))
                         {
                             FilesToMove.Add(vF);
                             if (!vSilent)
                             {
                                 addActivityText("**MOVE MATCH FOUND** [Rule: "
-                                    + ((AutoCopyItem)AutoCopierItems[i]).Name.ToString()
+                                    + acItem.Name.ToString()
                                     + "] File "
                                     + vFileToMove + System.Environment.NewLine);
                             }
                         }
                         // Moving via Keywords
-                        else if (((AutoCopyItem)AutoCopierItems[i]).DetectTVInfo == false
-                            && ((AutoCopyItem)AutoCopierItems[i]).Keywords.Length > 0)
+                        else if (acItem.DetectTVInfo == false
+                            && acItem.Keywords.Length > 0)
                         {
                             FilesToMove.Add(vF);
                             if (!vSilent)
                             {
                                 addActivityText("**MOVE MATCH FOUND** [Rule: "
-                                    + ((AutoCopyItem)AutoCopierItems[i]).Name.ToString()
+                                    + acItem.Name.ToString()
                                     + "] File "
                                     + vFileToMove + System.Environment.NewLine);
                             }

@@ -384,7 +384,7 @@ namespace AutoCopier
             for (int i = 0; i < AutoCopierItems.Count; i++)
             {
                 vItem = ((AutoCopyItem)AutoCopierItems[i]);
-                if (vName.ToUpper() == ((AutoCopyItem)AutoCopierItems[i]).Name.ToUpper())
+                if (vName.ToUpper() == vItem.Name.ToUpper())
                 {
                     return vItem;
                 }
