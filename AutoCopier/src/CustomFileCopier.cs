@@ -5,6 +5,7 @@ using System.IO;
 /// <summary>
 /// Copies one file in chunks, raising OnProgressChanged after each chunk. A handler that sets
 /// Cancel stops the copy; the partly written destination is left for the OnComplete handler.
+/// A destination that already exists is not overwritten: Copy throws an IOException.
 /// </summary>
 public class CustomFileCopier
 {
@@ -29,7 +30,7 @@ public class CustomFileCopier
         Stopwatch watch = Stopwatch.StartNew();
 
         using (FileStream source = new FileStream(vSourceFilePath, FileMode.Open, FileAccess.Read))
-        using (FileStream destination = new FileStream(vDestFilePath, FileMode.Create, FileAccess.Write))
+        using (FileStream destination = new FileStream(vDestFilePath, FileMode.CreateNew, FileAccess.Write))
         {
             long total = source.Length;
             long transferred = 0;

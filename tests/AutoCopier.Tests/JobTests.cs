@@ -250,9 +250,12 @@ namespace AutoCopier.Tests
         });
 
         [Theory]
-        [InlineData("Show.Name.S01E02.mkv", false)]
-        [InlineData("Show Name S01E02.mkv", true)]
-        public void Job10_WatchTracking_RecordsHistoryAndMovesIntoSeasonFolder(string vName, bool vCopyOnly) => Ui.Run(() =>
+        [InlineData("Show.Name.S01E02.mkv", false, false)]
+        [InlineData("Show Name S01E02.mkv", true, false)]
+        // A file in a sub-folder of the source; a different file of that name already in the destination (Replace off).
+        [InlineData("extra/Show Name S01E02.mkv", false, false)]
+        [InlineData("Show.Name.S01E02.mkv", false, true)]
+        public void Job10_WatchTracking_RecordsHistoryAndMovesIntoSeasonFolder(string vName, bool vCopyOnly, bool vInDestination) => Ui.Run(() =>
         {
             using (TempEnv env = new TempEnv())
             {
@@ -262,6 +265,12 @@ namespace AutoCopier.Tests
                 env.Settings(new[] { vRule });
                 Directory.CreateDirectory(env.Dst + "Season 01");
                 string vFile = env.File(env.Src, vName);
+                string vCopy = env.Dst + "Season 01/" + Path.GetFileName(vName);
+                if (vInDestination)
+                {
+                    env.File(env.Dst + "Season 01", Path.GetFileName(vName), "other");
+                }
+                List<string> vBox = vInDestination ? Ui.Box("Error copying file") : new List<string>();
                 frmMain main = Ui.Start();
                 // A test run first leaves the progress bar counting rules; the move's copy must still show its percentage.
                 main.Press("tsbTestProcess");
@@ -273,11 +282,11 @@ namespace AutoCopier.Tests
                 Ui.WaitFor(() => main.History.Any(h => h.WatchResult == RW.Started && h.FullPath == vFile));
                 vInfo.Finished = vInfo.Started.AddSeconds(2);
                 LaunchVLC.WriteInfo(vInfo);
-                Ui.WaitFor(() => File.Exists(env.Dst + "Season 01/" + vName));
+                Ui.WaitFor(() => VLCMetaInfo.GetCurrentMetaInfo().Moved);
                 Ui.Settle(main);
-                Assert.Equal(vCopyOnly, File.Exists(vFile));
+                Assert.Equal((vCopyOnly || vInDestination, vInDestination ? 1 : 0), (File.Exists(vFile), vBox.Count));
+                Assert.StartsWith(vInDestination ? "other" : "media", File.ReadAllText(vCopy));
                 Assert.Contains(main.History, h => h.WatchResult == RW.Finished && h.FullPath == vFile && h.AutoCopyItemName == "Show.Name");
-                Assert.True(VLCMetaInfo.GetCurrentMetaInfo().Moved);
             }
         });
 

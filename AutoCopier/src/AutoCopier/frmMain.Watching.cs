@@ -586,8 +586,9 @@ namespace AutoCopier
                 }
                 showWorking(true, CopyState.Move);
 
-                // Paths are built by joining folder and file name with a backslash.
-                doCopy(vItem.SourceLocation + "\\" + vItem.Filename,
+                // The watched file itself is copied, wherever it lies under the rule's source; the
+                // destination is joined from folder and file name with a backslash.
+                doCopy(vItem.FullPath,
                     vItem.DestinationLocation + "\\" + vItem.Filename,
                     vItem.CopyOnly,
                     frmSettings.chkReplaceExisting.Checked, 
